@@ -1,0 +1,13 @@
+using System;
+using System.Collections;
+
+namespace DranoTra
+{
+    public class PlayerBingWarningsComparer : IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            return ((Player)y).BindWarningsCount().CompareTo(((Player)x).BindWarningsCount());
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections;
+
+namespace DranoTra
+{
+    public class PlayerGUIDComparer : IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            return ((Player)x).GUID.CompareTo(((Player)y).GUID);
+        }
+    }
+}

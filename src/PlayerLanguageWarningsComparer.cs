@@ -1,0 +1,13 @@
+using System;
+using System.Collections;
+
+namespace DranoTra
+{
+    public class PlayerLanguageWarningsComparer : IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            return ((Player)y).LanguageWarningsCount().CompareTo(((Player)x).LanguageWarningsCount());
+        }
+    }
+}

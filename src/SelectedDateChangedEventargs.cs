@@ -1,0 +1,6 @@
+namespace DranoTra
+{
+    #region Delegates
+    public delegate void SelectedDateChangedEventHandler(object sender, SelectedDateChangedEventArgs e);
+    #endregion
+}
