@@ -19,7 +19,6 @@ namespace DranoTra
 	using System.Reflection;
 	using System.Net;
 	using System.Text;
-	using DranoTra.Properties;
 	using System.IO;
 
 	/// <summary>

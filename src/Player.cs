@@ -389,7 +389,7 @@ namespace DranoTra
 			this.comboBox1.Items.AddRange(listOfMonitors().ToArray());
 		}
 
-		private static ArrayList listOfMonitors()
+		internal static ArrayList listOfMonitors()
 		{
 			string[] directories = Directory.GetDirectories(Application.StartupPath);
 			ArrayList arrayList = new ArrayList();

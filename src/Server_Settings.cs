@@ -333,11 +333,6 @@ namespace DranoTra
         bool warnOn;
         bool kickOn;
 
-        string warningSound;
-        string kickSound;
-        string kickMessage;
-        bool showKickMessage;
-        string warningMessage;
 
         /// <summary>
         /// The autostart delay is a plain int with no unit in its name. Its spinner,
@@ -349,7 +344,6 @@ namespace DranoTra
         bool logDuplicateNames;
         bool kickForDuplicateNames;
 
-        bool showWelcomeMessage;
         bool fileLogWarningsToKickMessageLog;
         bool fileKickLogAnalyserHighlight;
         bool fileEnableKickLogAnalyserTips;
@@ -364,7 +358,6 @@ namespace DranoTra
         bool bindsLogWarn;
         bool bindsKickOnExcessiveLogs;
         bool fileEnableServerSideWordFilter;
-        string welcomeMessage;
         string banWordsFileLocation;
         string dictionaryFileLocation;
         /// <summary>
