@@ -1667,15 +1667,16 @@ namespace DranoTra {
                     MessageBox.Show("Fatal Error: Error Writing To chat.log for " + year + "-" + M + "-" + D + "\r\n" +
                                     e.Message);
                 }
+                // Violation level parallels the chat line: 1 is drawn red on yellow when
+                // highlighting is on, and 2 is drawn blue. It is added first, because adding the
+                // line can draw it at once and listBox_DrawItem reads the level at its index.
+                chatCounter.Items.Add(violation.ToString());
                 // ts is "[dd.MM.yyyy HH:mm:ss]", 21 characters. Dropping the first 12 and adding
                 // "[" back shows only "[HH:mm:ss]" in the window while the file keeps the full
                 // date.
                 if (msg.StartsWith(ts) && ts.Length > 12)
                     chatWindow.Items.Add("[" + msg.Substring(12));
                 else chatWindow.Items.Add(msg);
-                // Violation level parallels the chat line: 1 is drawn red on yellow when
-                // highlighting is on, and 2 is drawn blue.
-                chatCounter.Items.Add(violation.ToString());
                 if (canScroll) chatWindow.TopIndex = chatWindow.Items.Count - 1;
             } catch {
                 if (diagnosticLogging) logMessage(2, true, ts + "Error: logMessage");

@@ -1102,7 +1102,7 @@ namespace DranoTra
 			this.MinimizeBox = false;
 			this.Name = "Server_Settings";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Server Settings";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Server_Settings_FormClosing);
 			this.panelCenterWindow2.ResumeLayout(false);

@@ -49,7 +49,11 @@ namespace DranoTra
 
         public void WriteString(string section, string key, string value)
         {
-            GetKey(section, key, true).InnerText = value ?? "";
+            XmlElement node = GetKey(section, key, true);
+            if (string.IsNullOrEmpty(value))
+                node.IsEmpty = true;
+            else
+                node.InnerText = value;
         }
 
         public void WriteBool(string section, string key, bool value)
