@@ -524,7 +524,10 @@ namespace DranoTra {
                             if (started && !startedAndGoodData && !developerMode) {
                                 try {
                                     bool badData = false;
-                                    string hexString = HexConvert.Data_Asc_Hex(ref ms);
+                                    // Data_Asc_Hex empties the string it is given, so it gets a
+                                    // copy and ms stays whole for the checks below.
+                                    string hexData = ms;
+                                    string hexString = HexConvert.Data_Asc_Hex(ref hexData);
                                     for (int c = 0; c < hexString.Length; c = c + 2) {
                                         if (hexString.Substring(c, 2) == "FAFA" || ms.Contains("úú")) {
                                             badData = true;

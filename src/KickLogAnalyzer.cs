@@ -179,8 +179,9 @@ namespace DranoTra
 			Player p;
 
 			DateTime dt;
-			// If the timestamp does not parse, dt stays DateTime.MinValue and is still recorded.
-			DateTime.TryParse(data[0], out dt);
+			// The timestamp is read in the "dd.MM.yyyy HH:mm:ss" form the monitor writes, whatever
+			// the culture. If it does not parse, dt stays DateTime.MinValue and is still recorded.
+			DateTime.TryParseExact(data[0], "dd.MM.yyyy HH:mm:ss", System.Globalization.DateTimeFormatInfo.InvariantInfo, System.Globalization.DateTimeStyles.None, out dt);
 
 			// Only the slot values handled below are counted. A row with another verb or kind adds
 			// the player or alias but no offence.

@@ -1,0 +1,204 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using MainWindow = global::DranoTra.DranoTra;
+
+namespace DranoTra.Tests
+{
+    /// <summary>
+    /// Jobs of the main window: start, new, open, delete, autostart, version notice, help, tray.
+    /// </summary>
+    public class MainWindowTests
+    {
+        private static T Control<T>(object form, string name)
+        {
+            return (T)Ui.Get(form, name);
+        }
+
+        [Fact]
+        public void StartShowsVersionAndButtonsFollowTheMonitorFolders()
+        {
+            MainWindow main = new MainWindow();
+            Assert.Equal("DranoTra V2.1.0 (c) Alex Carter 2008     ", Control<ToolStripStatusLabel>(main, "toolStripStatusLabel1").Text);
+            Assert.False(Control<ToolStripButton>(main, "startAllButton").Enabled);
+            using (TempMonitor mon = new TempMonitor())
+            {
+                main.buttonStatus(0);
+                Assert.True(Control<ToolStripButton>(main, "openButton").Enabled);
+                Assert.True(Control<ToolStripButton>(main, "deleteButton").Enabled);
+            }
+            main.Dispose();
+        }
+
+        [Fact]
+        public void NewMonitorGetsItsFolderHelperAndSavedSettings()
+        {
+            string name = "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            string folder = Path.Combine(Application.StartupPath, name);
+            string[] shipped = { "pbucon.exe", "pbeula.txt" };
+            string[] copied = shipped.Where(f => !File.Exists(Path.Combine(Application.StartupPath, f))).ToArray();
+            foreach (string f in copied) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(Application.StartupPath, f));
+            MainWindow main = new MainWindow();
+            main.Show();
+            try
+            {
+                Ui.Run(() => Ui.Call(main, "newButton_Click", null, EventArgs.Empty), form =>
+                {
+                    if (form is NewInstanceName)
+                    {
+                        Control<TextBox>(form, "textBox1").Text = name;
+                        Ui.Click(form, "button2");
+                    }
+                    if (form is Server_Settings)
+                    {
+                        Control<TextBox>(form, "serverIP").Text = "127.0.0.1";
+                        Control<TextBox>(form, "serverPort").Text = "28960";
+                        Control<TextBox>(form, "rconPassword").Text = "secret";
+                        Control<TextBox>(form, "yourIP").Text = "127.0.0.1";
+                        Control<TextBox>(form, "yourPort").Text = "28961";
+                        Ui.Click(form, "saveActivateSettings");
+                    }
+                });
+                Assert.True(File.Exists(Path.Combine(folder, name + "_pbucon.exe")));
+                Assert.True(File.Exists(Path.Combine(folder, "pbeula.txt")));
+                XMLWrapper xml = new XMLWrapper(Path.Combine(folder, name + ".xml"));
+                Assert.Equal("28960", xml.ReadString("GameServer", "port", null));
+                Assert.Equal("secret", EncryptorDecryptor.EncryptDecrypt(xml.ReadString("GameServer", "rcon", null)));
+                Instance instance = (Instance)main.MdiChildren.Single();
+                Assert.Equal(name, instance.instanceName);
+                Assert.Equal("127.0.0.1", Ui.Get(instance, "serverIP"));
+                Assert.Contains("XML Settings Activated", Monitor.Chat(instance));
+            }
+            finally
+            {
+                main.Dispose();
+                foreach (string f in copied) File.Delete(Path.Combine(Application.StartupPath, f));
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void OpenListsMonitorsAndRefusesAnOpenOrMissingOne()
+        {
+            using (TempMonitor mon = new TempMonitor())
+            {
+                MainWindow main = new MainWindow();
+                main.Show();
+                Ui.Run(() => Ui.Call(main, "openInstance", (string)null), form =>
+                {
+                    CheckedListBox list = Control<CheckedListBox>(form, "checkedListBox1");
+                    list.SetItemChecked(list.Items.IndexOf(mon.Name), true);
+                    Ui.Click(form, "button2");
+                });
+                Assert.Equal(mon.Name, ((Instance)main.MdiChildren.Single()).instanceName);
+                Assert.Equal(new[] { "You cannot open multiple instances of " + mon.Name }, Ui.Run(() => Ui.Call(main, "newInstance", mon.Name, false)));
+                Assert.Equal(new[] { "XML file for NoSuchMonitor is missing!!!." }, Ui.Run(() => Ui.Call(main, "newInstance", "NoSuchMonitor", false)));
+                Assert.Single(main.MdiChildren);
+                main.Dispose();
+            }
+        }
+
+        [Fact]
+        public void DeleteRemovesAClosedMonitorAfterConfirmationAndRefusesAnOpenOne()
+        {
+            using (TempMonitor open = new TempMonitor())
+            using (TempMonitor closed = new TempMonitor())
+            {
+                MainWindow main = new MainWindow();
+                main.Show();
+                Ui.Call(main, "newInstance", open.Name, false);
+                foreach (TempMonitor mon in new[] { open, closed })
+                {
+                    var messages = Ui.Run(() => Ui.Call(main, "deleteButton_Click", null, EventArgs.Empty), form =>
+                    {
+                        Control<ComboBox>(form, "comboBox1").Text = mon.Name;
+                        Ui.Click(form, "button2");
+                    });
+                    Assert.StartsWith(mon == open ? "Please close the " + open.Name + " monitor" : "Are your sure you wish to delete " + closed.Name, messages.Single());
+                }
+                Assert.True(Directory.Exists(open.Folder));
+                Assert.False(Directory.Exists(closed.Folder));
+                main.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AutostartCountsDownToOpenAndStartAMonitorOrIsCancelled()
+        {
+            using (RconPeer peer = new RconPeer(c => "ok\n"))
+            using (TempMonitor go = new TempMonitor(x => { x.WriteInt("Settings", "autoStartDelay", 1); x.WriteString("GameServer", "port", peer.Port.ToString()); }))
+            using (TempMonitor cancelled = new TempMonitor())
+            {
+                string ini = Path.Combine(Application.StartupPath, "autostart.ini");
+                File.WriteAllLines(ini, new[] { "// monitors to start", go.Name, cancelled.Name });
+                MainWindow main = new MainWindow();
+                try
+                {
+                    Ui.Run(main.Show, form =>
+                    {
+                        if (form is CancelAutoLoad && Control<Label>(form, "label1").Text.Contains(cancelled.Name)) Ui.Click(form, "button1");
+                    });
+                    Instance instance = (Instance)main.MdiChildren.Single();
+                    Assert.Equal(go.Name, instance.instanceName);
+                    Assert.True(Ui.WaitFor(() => instance.startMonitoringButtonText == "Stop Monitoring"));
+                    Assert.Contains("pb_sv_uconlist", peer.Received());
+                }
+                finally
+                {
+                    File.Delete(ini);
+                    main.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void NewVersionNoticeShowsTheVersionAndItsBoxStopsTheCheck()
+        {
+            MainWindow main = new MainWindow();
+            Ui.Set(main, "newVersion", "2.2.0");
+            string text = null;
+            Ui.Run(() => Ui.Call(main, "displayNewVersionMessage"), form =>
+            {
+                text = Control<Label>(form, "label1").Text;
+                Control<CheckBox>(form, "checkBox1").Checked = true;
+                Ui.Click(form, "button1");
+            });
+            Assert.Contains("2.2.0", text);
+            Assert.Contains("2.1.0", text);
+            Assert.False((bool)Ui.Get(main, "displayNewVersionNotice"));
+            Assert.False(Control<Timer>(main, "newVersionCheck").Enabled);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void HelpReportsTheMissingManualAndAboutShowsTheVersion()
+        {
+            MainWindow main = new MainWindow();
+            Assert.Equal(new[] { "The dranotra.pdf help file is missing." }, Ui.Run(() => Ui.Call(main, "helpButton_Click", null, EventArgs.Empty)));
+            string version = null;
+            Ui.Run(() => Ui.Call(main, "aboutButton_Click", null, EventArgs.Empty), form =>
+            {
+                version = Control<Label>(form, "label2").Text;
+                Ui.Click(form, "button1");
+            });
+            Assert.Equal("Version 2.1.0", version);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void MinimisingMovesToTheTrayAndDoubleClickRestores()
+        {
+            MainWindow main = new MainWindow();
+            main.WindowState = FormWindowState.Minimized;
+            Ui.Call(main, "DranoTra_Resize_1", null, EventArgs.Empty);
+            Assert.False(main.ShowInTaskbar);
+            Assert.True(Control<NotifyIcon>(main, "trayIcon").Visible);
+            Ui.Call(main, "trayIcon_MouseDoubleClick", null, null);
+            Assert.Equal(FormWindowState.Normal, main.WindowState);
+            Assert.False(Control<NotifyIcon>(main, "trayIcon").Visible);
+            main.Dispose();
+        }
+    }
+}
