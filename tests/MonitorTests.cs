@@ -222,38 +222,23 @@ namespace DranoTra.Tests
         public void ChatLogCalendarBoldsLogDatesAndOpensTheClickedOneInNotepad()
         {
             using (TempMonitor mon = new TempMonitor())
+            using (FakeNotepad notepad = new FakeNotepad())
             {
-                string bin = Path.Combine(mon.Folder, "bin");
-                Directory.CreateDirectory(bin);
-                string opened = Path.Combine(mon.Folder, "opened.txt");
-                File.WriteAllText(Path.Combine(bin, "notepad"), "#!/bin/sh\necho \"$*\" >> '" + opened + "'\n");
-                Process.Start("chmod", "+x " + Path.Combine(bin, "notepad")).WaitForExit();
-                string path = Environment.GetEnvironmentVariable("PATH");
-                Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-                try
-                {
-                    DateTime day = new DateTime(2026, 3, 7);
-                    string log = Path.Combine(mon.Folder, "2026-03-07 " + mon.Name + "_chat.log");
-                    File.WriteAllText(log, "chat");
-                    File.WriteAllText(Path.Combine(mon.Folder, "2026-03-09 " + mon.Name + "_chat.log"), "chat");
-                    ChatLogCalendar calendarForm = new ChatLogCalendar(mon.Name);
-                    Calendar calendar = Control<Calendar>(calendarForm, "calendar");
-                    Assert.Contains(day, calendar.BoldedDates);
-                    Assert.Contains(day.AddDays(2), calendar.BoldedDates);
-                    Ui.Call(calendar, "selectDay", day);
-                    Ui.Call(calendar, "selectDay", day);
-                    File.Delete(Path.Combine(mon.Folder, "2026-03-09 " + mon.Name + "_chat.log"));
-                    Assert.Equal(new[] { "Unable to find chat.log for 2026-03-09" }, Ui.Run(() => Ui.Call(calendar, "selectDay", day.AddDays(2))));
-                    Ui.Call(calendar, "selectDay", day.AddMonths(1).AddDays(-day.Day + 7));
-                    Assert.True(Ui.WaitFor(() => File.Exists(opened)));
-                    Ui.WaitFor(() => false, 500);
-                    Assert.Equal(new[] { log }, File.ReadAllLines(opened));
-                    calendarForm.Dispose();
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("PATH", path);
-                }
+                DateTime day = new DateTime(2026, 3, 7);
+                string log = Path.Combine(mon.Folder, "2026-03-07 " + mon.Name + "_chat.log");
+                File.WriteAllText(log, "chat");
+                File.WriteAllText(Path.Combine(mon.Folder, "2026-03-09 " + mon.Name + "_chat.log"), "chat");
+                ChatLogCalendar calendarForm = new ChatLogCalendar(mon.Name);
+                Calendar calendar = Control<Calendar>(calendarForm, "calendar");
+                Assert.Contains(day, calendar.BoldedDates);
+                Assert.Contains(day.AddDays(2), calendar.BoldedDates);
+                Ui.Call(calendar, "selectDay", day);
+                Ui.Call(calendar, "selectDay", day);
+                File.Delete(Path.Combine(mon.Folder, "2026-03-09 " + mon.Name + "_chat.log"));
+                Assert.Equal(new[] { "Unable to find chat.log for 2026-03-09" }, Ui.Run(() => Ui.Call(calendar, "selectDay", day.AddDays(2))));
+                Ui.Call(calendar, "selectDay", day.AddMonths(1));
+                Assert.Equal(new[] { log }, notepad.Opened());
+                calendarForm.Dispose();
             }
         }
 

@@ -130,6 +130,41 @@ namespace DranoTra.Tests
         }
     }
 
+    /// <summary>
+    /// A notepad of the test's own, first on PATH, that records each file it is asked to open.
+    /// </summary>
+    internal sealed class FakeNotepad : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "notepad" + Guid.NewGuid().ToString("N"));
+        private readonly string path = Environment.GetEnvironmentVariable("PATH");
+
+        public FakeNotepad()
+        {
+            Directory.CreateDirectory(folder);
+            string script = Path.Combine(folder, "notepad");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$*\" >> '" + Path.Combine(folder, "opened.txt") + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+        }
+
+        /// <summary>
+        /// The files opened so far, after waiting for the first one.
+        /// </summary>
+        public string[] Opened()
+        {
+            string list = Path.Combine(folder, "opened.txt");
+            Ui.WaitFor(() => File.Exists(list));
+            Ui.WaitFor(() => false, 300);
+            return File.Exists(list) ? File.ReadAllLines(list) : new string[0];
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+            Directory.Delete(folder, true);
+        }
+    }
+
     internal static class Ui
     {
         /// <summary>
