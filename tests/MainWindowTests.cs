@@ -148,6 +148,7 @@ namespace DranoTra.Tests
                 finally
                 {
                     File.Delete(ini);
+                    Ui.Call(main, "stopAllButton_Click", null, EventArgs.Empty);
                     main.Dispose();
                 }
             }
