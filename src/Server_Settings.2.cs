@@ -322,7 +322,7 @@ namespace DranoTra
 
         /// <summary>
         /// Closing without saving leaves the properties as they were loaded, and settingsChanged
-        /// keeps whatever grid clicks set it to.
+        /// keeps whatever edits set it to.
         /// </summary>
         private void CancelSettings()
         {
@@ -343,8 +343,8 @@ namespace DranoTra
                 UpdateXMLSettings();
                 WriteXMLSettings(settings);
                 // settingsHaveChanged keeps the value of settingsChanged at save time, so callers
-                // can still read it after the reset on the next line. Only grid clicks set
-                // settingsChanged, so edits made only in text boxes or checkboxes leave it false.
+                // can still read it after the reset on the next line. Any edit of a text box,
+                // check box, spinner or grid square sets settingsChanged.
                 settingsHaveChanged = settingsChanged;
                 settingsChanged = false;
                 Close();
