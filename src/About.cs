@@ -15,9 +15,8 @@ namespace DranoTra
 		private Label label3;
 		private Label label4;
 		private readonly Version version = new Version();
-		private int _leftAnchor;
-
-		private int _topAnchor;
+		private int leftAnchor { get; set; }
+		private int topAnchor { get; set; }
 
 		private void InitializeComponent()
 		{
@@ -83,30 +82,6 @@ namespace DranoTra
 			this.Text = "About DranoTra";
 			base.Move += new EventHandler(this.About_Move);
 			ResumeLayout(false);
-		}
-
-		private int leftAnchor
-		{
-			get
-			{
-				return this._leftAnchor;
-			}
-			set
-			{
-				this._leftAnchor = value;
-			}
-		}
-
-		private int topAnchor
-		{
-			get
-			{
-				return this._topAnchor;
-			}
-			set
-			{
-				this._topAnchor = value;
-			}
 		}
 
 		public About(int left, int top)

@@ -16,9 +16,8 @@ namespace DranoTra
 		private Label label1;
 		private CheckedListBox checkedListBox1;
 		public readonly ArrayList filenames = new ArrayList();
-		private int _leftAnchor;
-
-		private int _topAnchor;
+		private int leftAnchor { get; set; }
+		private int topAnchor { get; set; }
 
 		private void InitializeComponent()
 		{
@@ -76,30 +75,6 @@ namespace DranoTra
 			base.Move += new EventHandler(this.OpenInstance_Move);
 			ResumeLayout(false);
 			PerformLayout();
-		}
-
-		private int leftAnchor
-		{
-			get
-			{
-				return this._leftAnchor;
-			}
-			set
-			{
-				this._leftAnchor = value;
-			}
-		}
-
-		private int topAnchor
-		{
-			get
-			{
-				return this._topAnchor;
-			}
-			set
-			{
-				this._topAnchor = value;
-			}
 		}
 
 		public OpenInstance(int left, int top)

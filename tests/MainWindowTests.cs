@@ -12,22 +12,17 @@ namespace DranoTra.Tests
     /// </summary>
     public class MainWindowTests
     {
-        private static T Control<T>(object form, string name)
-        {
-            return (T)Ui.Get(form, name);
-        }
-
         [Fact]
         public void StartShowsVersionAndButtonsFollowTheMonitorFolders()
         {
             MainWindow main = new MainWindow();
-            Assert.Equal("DranoTra V2.1.0 (c) Alex Carter 2008     ", Control<ToolStripStatusLabel>(main, "toolStripStatusLabel1").Text);
-            Assert.False(Control<ToolStripButton>(main, "startAllButton").Enabled);
+            Assert.Equal("DranoTra V2.1.0 (c) Alex Carter 2008     ", Ui.Get<ToolStripStatusLabel>(main, "toolStripStatusLabel1").Text);
+            Assert.False(Ui.Get<ToolStripButton>(main, "startAllButton").Enabled);
             using (TempMonitor mon = new TempMonitor())
             {
                 main.buttonStatus(0);
-                Assert.True(Control<ToolStripButton>(main, "openButton").Enabled);
-                Assert.True(Control<ToolStripButton>(main, "deleteButton").Enabled);
+                Assert.True(Ui.Get<ToolStripButton>(main, "openButton").Enabled);
+                Assert.True(Ui.Get<ToolStripButton>(main, "deleteButton").Enabled);
             }
             main.Dispose();
         }
@@ -48,16 +43,16 @@ namespace DranoTra.Tests
                 {
                     if (form is NewInstanceName)
                     {
-                        Control<TextBox>(form, "textBox1").Text = name;
+                        Ui.Get<TextBox>(form, "textBox1").Text = name;
                         Ui.Click(form, "button2");
                     }
                     if (form is Server_Settings)
                     {
-                        Control<TextBox>(form, "serverIP").Text = "127.0.0.1";
-                        Control<TextBox>(form, "serverPort").Text = "28960";
-                        Control<TextBox>(form, "rconPassword").Text = "secret";
-                        Control<TextBox>(form, "yourIP").Text = "127.0.0.1";
-                        Control<TextBox>(form, "yourPort").Text = "28961";
+                        Ui.Get<TextBox>(form, "serverIP").Text = "127.0.0.1";
+                        Ui.Get<TextBox>(form, "serverPort").Text = "28960";
+                        Ui.Get<TextBox>(form, "rconPassword").Text = "secret";
+                        Ui.Get<TextBox>(form, "yourIP").Text = "127.0.0.1";
+                        Ui.Get<TextBox>(form, "yourPort").Text = "28961";
                         Ui.Click(form, "saveActivateSettings");
                     }
                 });
@@ -88,7 +83,7 @@ namespace DranoTra.Tests
                 main.Show();
                 Ui.Run(() => Ui.Call(main, "openInstance", (string)null), form =>
                 {
-                    CheckedListBox list = Control<CheckedListBox>(form, "checkedListBox1");
+                    CheckedListBox list = Ui.Get<CheckedListBox>(form, "checkedListBox1");
                     list.SetItemChecked(list.Items.IndexOf(mon.Name), true);
                     Ui.Click(form, "button2");
                 });
@@ -113,7 +108,7 @@ namespace DranoTra.Tests
                 {
                     var messages = Ui.Run(() => Ui.Call(main, "deleteButton_Click", null, EventArgs.Empty), form =>
                     {
-                        Control<ComboBox>(form, "comboBox1").Text = mon.Name;
+                        Ui.Get<ComboBox>(form, "comboBox1").Text = mon.Name;
                         Ui.Click(form, "button2");
                     });
                     Assert.StartsWith(mon == open ? "Please close the " + open.Name + " monitor" : "Are your sure you wish to delete " + closed.Name, messages.Single());
@@ -138,7 +133,7 @@ namespace DranoTra.Tests
                 {
                     Ui.Run(main.Show, form =>
                     {
-                        if (form is CancelAutoLoad && Control<Label>(form, "label1").Text.Contains(cancelled.Name)) Ui.Click(form, "button1");
+                        if (form is CancelAutoLoad && Ui.Get<Label>(form, "label1").Text.Contains(cancelled.Name)) Ui.Click(form, "button1");
                     });
                     Instance instance = (Instance)main.MdiChildren.Single();
                     Assert.Equal(go.Name, instance.instanceName);
@@ -162,14 +157,14 @@ namespace DranoTra.Tests
             string text = null;
             Ui.Run(() => Ui.Call(main, "displayNewVersionMessage"), form =>
             {
-                text = Control<Label>(form, "label1").Text;
-                Control<CheckBox>(form, "checkBox1").Checked = true;
+                text = Ui.Get<Label>(form, "label1").Text;
+                Ui.Get<CheckBox>(form, "checkBox1").Checked = true;
                 Ui.Click(form, "button1");
             });
             Assert.Contains("2.2.0", text);
             Assert.Contains("2.1.0", text);
             Assert.False((bool)Ui.Get(main, "displayNewVersionNotice"));
-            Assert.False(Control<Timer>(main, "newVersionCheck").Enabled);
+            Assert.False(Ui.Get<Timer>(main, "newVersionCheck").Enabled);
             main.Dispose();
         }
 
@@ -181,7 +176,7 @@ namespace DranoTra.Tests
             string version = null;
             Ui.Run(() => Ui.Call(main, "aboutButton_Click", null, EventArgs.Empty), form =>
             {
-                version = Control<Label>(form, "label2").Text;
+                version = Ui.Get<Label>(form, "label2").Text;
                 Ui.Click(form, "button1");
             });
             Assert.Equal("Version 2.1.0", version);
@@ -195,10 +190,10 @@ namespace DranoTra.Tests
             main.WindowState = FormWindowState.Minimized;
             Ui.Call(main, "DranoTra_Resize_1", null, EventArgs.Empty);
             Assert.False(main.ShowInTaskbar);
-            Assert.True(Control<NotifyIcon>(main, "trayIcon").Visible);
+            Assert.True(Ui.Get<NotifyIcon>(main, "trayIcon").Visible);
             Ui.Call(main, "trayIcon_MouseDoubleClick", null, null);
             Assert.Equal(FormWindowState.Normal, main.WindowState);
-            Assert.False(Control<NotifyIcon>(main, "trayIcon").Visible);
+            Assert.False(Ui.Get<NotifyIcon>(main, "trayIcon").Visible);
             main.Dispose();
         }
     }

@@ -15,11 +15,6 @@ namespace DranoTra.Tests
     /// </summary>
     public class MonitorTests
     {
-        private static T Control<T>(object form, string name)
-        {
-            return (T)Ui.Get(form, name);
-        }
-
         private static Action<XMLWrapper> WarnAndKick(RconPeer peer)
         {
             return x =>
@@ -37,13 +32,13 @@ namespace DranoTra.Tests
             {
                 Server_Settings settings = new Server_Settings(mon.Name, false, null);
                 settings.Show();
-                Assert.Equal("28960", Control<TextBox>(settings, "serverPort").Text);
+                Assert.Equal("28960", Ui.Get<TextBox>(settings, "serverPort").Text);
                 Assert.False(settings.settingsChanged);
-                Control<TextBox>(settings, "serverIP").Text = "300.1.2.3";
+                Ui.Get<TextBox>(settings, "serverIP").Text = "300.1.2.3";
                 var refused = Ui.Run(() => Ui.Click(settings, "saveActivateSettings"));
                 Assert.StartsWith("You need to enter valid information", refused.Single());
-                Control<TextBox>(settings, "serverIP").Text = "127.0.0.2";
-                Ui.Call(settings, "grid_Click", Control<Label>(settings, "g1"), EventArgs.Empty);
+                Ui.Get<TextBox>(settings, "serverIP").Text = "127.0.0.2";
+                Ui.Call(settings, "grid_Click", Ui.Get<Label>(settings, "g1"), EventArgs.Empty);
                 Ui.Run(() => Ui.Click(settings, "saveActivateSettings"));
                 Assert.True(settings.settingsHaveChanged);
                 XMLWrapper xml = new XMLWrapper(mon.Xml);
@@ -51,9 +46,9 @@ namespace DranoTra.Tests
                 Assert.Equal("0" + new string('1', 167), xml.ReadString("Settings", "bin", null));
 
                 Server_Settings reopened = new Server_Settings(mon.Name, false, null);
-                Assert.Equal("127.0.0.2", Control<TextBox>(reopened, "serverIP").Text);
-                Assert.Equal(System.Drawing.Color.Red, Control<Label>(reopened, "g1").BackColor);
-                Control<TextBox>(reopened, "serverPort").Text = "28970";
+                Assert.Equal("127.0.0.2", Ui.Get<TextBox>(reopened, "serverIP").Text);
+                Assert.Equal(System.Drawing.Color.Red, Ui.Get<Label>(reopened, "g1").BackColor);
+                Ui.Get<TextBox>(reopened, "serverPort").Text = "28970";
                 reopened.Show();
                 var asked = Ui.Run(() => Ui.Click(reopened, "cancelSettings"), null, DialogResult.No);
                 Assert.Equal("Are you sure you wish to cancel your changes..?", asked.Single());
@@ -86,7 +81,7 @@ namespace DranoTra.Tests
                 Ui.Call(main, "startAllButton_Click", null, EventArgs.Empty);
                 Assert.True(Ui.WaitFor(() => instance.started, 15000), string.Join("\n", Monitor.Chat(instance)));
                 Assert.Equal(new[] { "pb_sv_uconlist", "pb_sv_ucondel ", "pb_sv_uconadd 3 \"127.0.0.1\" \"ucon_user_placeholder\" \"ucon_password_placeholder\"", "serverinfo" }, peer.Received().Take(4));
-                Assert.Equal("COD4 : Test Server", Control<RichTextBox>(instance, "richServerDisplay").Text);
+                Assert.Equal("COD4 : Test Server", Ui.Get<RichTextBox>(instance, "richServerDisplay").Text);
                 Assert.True(Ui.WaitFor(() => peer.Received().Contains("pb_sv_plist")));
                 peer.Send(Monitor.PlistRow("1", Monitor.Guid1, "Bob"));
                 peer.Send("PBSV: End of Player List (1 Players)");
@@ -114,7 +109,7 @@ namespace DranoTra.Tests
                 Assert.Equal(new[] { "1¬Bob¬" + Monitor.Guid1, "2¬Eve¬" + Monitor.Guid2 }, Monitor.Players(instance));
                 Assert.Contains("say Hi Eve", Monitor.Queued(buffer));
                 Assert.Contains("pb_sv_bindsrch cl_maxpackets 2", Monitor.Queued(buffer));
-                Assert.Equal("2 players", Control<Label>(instance, "label12").Text);
+                Assert.Equal("2 players", Ui.Get<Label>(instance, "label12").Text);
                 Monitor.Feed(instance, "PBSV: Lost Connection (slot #1) 127.0.0.1:28960 " + Monitor.Guid1 + "(VALID) Bob");
                 Assert.Equal(new[] { "2¬Eve¬" + Monitor.Guid2 }, Monitor.Players(instance));
                 Assert.Contains(Monitor.Chat(instance), l => l.EndsWith(" Player 'Bob' left the game."));
@@ -200,13 +195,13 @@ namespace DranoTra.Tests
                 RconMessageBuffer buffer = Monitor.Holding();
                 Instance instance = Monitor.Open(mon, null, "Call of Duty 4", buffer);
                 Monitor.Plist(instance, Monitor.PlistRow("1", Monitor.Guid1, "Bob"));
-                Control<TextBox>(instance, "chatText").Text = "hello all";
+                Ui.Get<TextBox>(instance, "chatText").Text = "hello all";
                 Ui.Call(instance, "chatButton_Click", null, EventArgs.Empty);
-                ComboBox players = Control<ComboBox>(instance, "comboBoxPlayerList");
+                ComboBox players = Ui.Get<ComboBox>(instance, "comboBoxPlayerList");
                 foreach (string action in new[] { "kick 5", "ban" })
                 {
                     players.SelectedIndex = 0;
-                    Control<ComboBox>(instance, "comboBoxAction").Text = action;
+                    Ui.Get<ComboBox>(instance, "comboBoxAction").Text = action;
                     Ui.Call(instance, "doButton_Click_1", null, EventArgs.Empty);
                 }
                 Assert.Equal(new[] { "say hello all", "pb_sv_kick 1 5", "pb_sv_kick Bob 5", "pb_sv_banguid " + Monitor.Guid1 + " Bob Admin decision" },
@@ -229,7 +224,7 @@ namespace DranoTra.Tests
                 File.WriteAllText(log, "chat");
                 File.WriteAllText(Path.Combine(mon.Folder, "2026-03-09 " + mon.Name + "_chat.log"), "chat");
                 ChatLogCalendar calendarForm = new ChatLogCalendar(mon.Name);
-                Calendar calendar = Control<Calendar>(calendarForm, "calendar");
+                Calendar calendar = Ui.Get<Calendar>(calendarForm, "calendar");
                 Assert.Contains(day, calendar.BoldedDates);
                 Assert.Contains(day.AddDays(2), calendar.BoldedDates);
                 Ui.Call(calendar, "selectDay", day);
@@ -275,7 +270,7 @@ namespace DranoTra.Tests
             using (TempMonitor mon = new TempMonitor())
             {
                 Instance instance = Monitor.Open(mon, null, "Call of Duty 4");
-                PictureBox picture = Control<PictureBox>(instance, "pictureBox1");
+                PictureBox picture = Ui.Get<PictureBox>(instance, "pictureBox1");
                 Ui.Call(instance, "pictureBox1_Click", null, EventArgs.Empty);
                 Assert.False((bool)Ui.Get(instance, "canScroll"));
                 System.Drawing.Image locked = picture.Image;

@@ -242,6 +242,11 @@ namespace DranoTra.Tests
             throw new MissingMemberException(target.GetType().Name, field);
         }
 
+        public static T Get<T>(object target, string field)
+        {
+            return (T)Get(target, field);
+        }
+
         public static void Set(object target, string field, object value)
         {
             FieldInfo f = target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
