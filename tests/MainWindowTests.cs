@@ -75,6 +75,23 @@ namespace DranoTra.Tests
         }
 
         [Fact]
+        public void ImportCopiesAChosenSettingsFileInAsTheNewMonitorsXml()
+        {
+            using (TempMonitor source = new TempMonitor())
+            {
+                string name = "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
+                NewInstanceName dialog = new NewInstanceName(0, 0);
+                Ui.Get<TextBox>(dialog, "textBox1").Text = name;
+                Ui.Get<RadioButton>(dialog, "radioButton2").Checked = true;
+                Ui.Run(() => Ui.Call(dialog, "button2_Click", null, EventArgs.Empty), form => Ui.ChooseFile(form, source.Xml));
+                string imported = Path.Combine(Application.StartupPath, name, name + ".xml");
+                Assert.Equal(name, dialog.instanceName);
+                Assert.Equal(File.ReadAllText(source.Xml), File.ReadAllText(imported));
+                Directory.Delete(Path.GetDirectoryName(imported), true);
+            }
+        }
+
+        [Fact]
         public void OpenListsMonitorsAndRefusesAnOpenOrMissingOne()
         {
             using (TempMonitor mon = new TempMonitor())

@@ -57,6 +57,11 @@ namespace DranoTra.Tests
                 Assert.False(reopened.Visible);
                 Assert.Equal("127.0.0.2", new XMLWrapper(mon.Xml).ReadString("GameServer", "IP", null));
                 Assert.Equal("28960", new XMLWrapper(mon.Xml).ReadString("GameServer", "port", null));
+                using (FakeNotepad notepad = new FakeNotepad())
+                {
+                    Ui.Call(reopened, "viewBindsFile_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "binds.txt" }, notepad.Opened());
+                }
             }
         }
 
