@@ -55,7 +55,7 @@ namespace DranoTra
 			this.label3.Name = "label3";
 			this.label3.Size = new Size(371, 120);
 			this.label3.TabIndex = 3;
-			this.label3.Text = "Call Of Duty (All Versions) Language & Racism Violation Monitor\r\n\r\nWatches your game servers through PunkBuster, warns and kicks players for bad language and banned key binds, and keeps chat and kick logs for review.";
+			this.label3.Text = "Call Of Duty (All Versions) Language && Racism Violation Monitor\r\n\r\nWatches your game servers through PunkBuster, warns and kicks players for bad language and banned key binds, and keeps chat and kick logs for review.";
 			this.label3.TextAlign = ContentAlignment.TopCenter;
 			this.label4.ForeColor = Color.Black;
 			this.label4.Location = new Point(10, 250);
