@@ -478,11 +478,11 @@ namespace DranoTra
 
         private void viewBindsFile_Click(object sender, EventArgs e)
         {
-            // The same Process instance is reused on each click. The file name is passed relative
-            // to the working directory, not the configured bindsFile.
+            // The same Process instance is reused on each click. The file is the one the Binds
+            // field names, under StartupPath as the monitor reads it.
             plog.EnableRaisingEvents = false;
             plog.StartInfo.FileName = "notepad";
-            plog.StartInfo.Arguments = "binds.txt";
+            plog.StartInfo.Arguments = Application.StartupPath + Path.DirectorySeparatorChar + binds.Text;
             plog.Start();
         }
 

@@ -996,6 +996,7 @@ namespace DranoTra
 			this.button1.Text = "All On";
 			this.button1.UseVisualStyleBackColor = true;
 			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.button1.Click += new System.EventHandler(this.settingClick);
 			// 
 			// button3
 			// 
@@ -1006,6 +1007,7 @@ namespace DranoTra
 			this.button3.Text = "All Off";
 			this.button3.UseVisualStyleBackColor = true;
 			this.button3.Click += new System.EventHandler(this.button3_Click);
+			this.button3.Click += new System.EventHandler(this.settingClick);
 			// 
 			// label12
 			// 
@@ -1094,7 +1096,6 @@ namespace DranoTra
 			this.AcceptButton = this.saveActivateSettings;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.CancelButton = this.cancelSettings;
 			this.ClientSize = new System.Drawing.Size(790, 600);
 			this.Controls.Add(this.panelCenterWindow2);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -49,19 +49,25 @@ namespace DranoTra.Tests
                 Assert.Equal("127.0.0.2", Ui.Get<TextBox>(reopened, "serverIP").Text);
                 Assert.Equal(System.Drawing.Color.Red, Ui.Get<Label>(reopened, "g1").BackColor);
                 Ui.Get<TextBox>(reopened, "serverPort").Text = "28970";
-                reopened.Show();
-                var asked = Ui.Run(() => Ui.Click(reopened, "cancelSettings"), null, DialogResult.No);
+                bool stayed = false;
+                var asked = Ui.Run(() => reopened.ShowDialog(), f => f.BeginInvoke((MethodInvoker)delegate { Ui.Click(f, "cancelSettings"); stayed = f.Visible; f.Hide(); }), DialogResult.No);
                 Assert.Equal("Are you sure you wish to cancel your changes..?", asked.Single());
-                Assert.True(reopened.Visible);
-                Ui.Run(() => Ui.Click(reopened, "cancelSettings"));
+                Assert.True(stayed);
+                Assert.Single(Ui.Run(() => reopened.ShowDialog(), f => f.BeginInvoke((MethodInvoker)delegate { Ui.Click(f, "cancelSettings"); })));
                 Assert.False(reopened.Visible);
                 Assert.Equal("127.0.0.2", new XMLWrapper(mon.Xml).ReadString("GameServer", "IP", null));
                 Assert.Equal("28960", new XMLWrapper(mon.Xml).ReadString("GameServer", "port", null));
                 using (FakeNotepad notepad = new FakeNotepad())
                 {
                     Ui.Call(reopened, "viewBindsFile_Click", null, EventArgs.Empty);
-                    Assert.Equal(new[] { "binds.txt" }, notepad.Opened());
+                    Assert.Equal(new[] { Application.StartupPath + Path.DirectorySeparatorChar + mon.Name + "/binds.txt" }, notepad.Opened());
                 }
+
+                Instance instance = Monitor.Open(mon, null, "Call of Duty 4");
+                Ui.Run(() => instance.reloadXMLButton_Click(null, EventArgs.Empty), f => { Ui.Click(f, "button3"); Ui.Click(f, "saveActivateSettings"); });
+                Assert.Equal(new string('0', 168), new XMLWrapper(mon.Xml).ReadString("Settings", "bin", null));
+                Assert.Contains("XML Settings Activated", Monitor.Chat(instance));
+                instance.Dispose();
             }
         }
 
