@@ -428,8 +428,8 @@ namespace DranoTra {
                 checkStartedCounter = 0;
                 richServerDisplay.Text = "";
                 comboBoxPlayerList.Items.Clear();
-                comboBoxPlayerList.Text = "";
-                comboBoxAction.Text = "";
+                comboBoxPlayerList.SelectedIndex = -1;
+                comboBoxAction.SelectedIndex = -1;
                 comboBoxAction.Enabled = false;
                 comboBoxPlayerList.Enabled = false;
                 doButton.Enabled = false;
@@ -594,6 +594,9 @@ namespace DranoTra {
                                     if (kickForDuplicatePlayerName) sendRcon(false, "pb_sv_dupnamegrace 1");
                                     else sendRcon(false, "pb_sv_dupnamegrace 0");
                                     if (runningInAltMode > 0) runningInAltMode = 0;
+                                    try {
+                                        ((DranoTra) MdiParent).buttonStatus(0);
+                                    } catch {}
                                 }
                             } catch {
                                 logMessage(2, true,
@@ -1014,7 +1017,7 @@ namespace DranoTra {
                                                             naughtyBindList.Remove(plyr_name);
                                                         }
                                                     }
-                                                    foreach (string pl in players) {
+                                                    foreach (string pl in players.ToArray()) {
                                                         string[] y = pl.Split(plyrDelimit);
                                                         if (y[1].Contains(plyr_name) && y[2].EndsWith(plyr_endSlot)) {
                                                             removePlayerFromPlayerList(pl);
@@ -2246,9 +2249,9 @@ namespace DranoTra {
                     comboBoxPlayerList.Items.Add(new ComboBoxItem(s[0] + sx + s[1], s[0] + "¬" + s[1] + "¬" + s[2]));
                 }
                 comboBoxPlayerList.Refresh();
-                comboBoxPlayerList.Text = "";
+                comboBoxPlayerList.SelectedIndex = -1;
                 comboBoxAction.Refresh();
-                comboBoxAction.Text = "";
+                comboBoxAction.SelectedIndex = -1;
                 if (players.Count == 1) label12.Text = players.Count + " player";
                 else label12.Text = players.Count + " players";
                 bool OK = players.Count > 0;
@@ -2807,8 +2810,8 @@ namespace DranoTra {
                     logMessage(2, true, "Fatal Error: Unable to " + action + " " + s + " " + x.Message);
                 }
             } catch { }
-            comboBoxPlayerList.Text = "";
-            comboBoxAction.Text = "";
+            comboBoxPlayerList.SelectedIndex = -1;
+            comboBoxAction.SelectedIndex = -1;
             Refresh();
         }
 

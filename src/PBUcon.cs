@@ -155,7 +155,7 @@ namespace DranoTra
 				
 				try{
 					// In developer mode the thread starts even when no file was chosen; readData
-					// then loops on an empty list with each failure caught.
+					// then polls the empty list, each failure caught and followed by the same wait.
 					t = new Thread(readData);
 					started = true;
 					t.Start();
@@ -168,7 +168,8 @@ namespace DranoTra
 		}
 		
 		private void readData() {
-			// Runs until started is cleared; read errors are caught and the loop keeps going.
+			// Runs until started is cleared; read errors are caught and the loop keeps going,
+			// waiting 1 ms after each pass whether it read a line or failed.
 			while (started) {
 				try{
 					string streamLine = "";
@@ -181,8 +182,8 @@ namespace DranoTra
 					if (!String.IsNullOrEmpty(streamLine)){
 						dataStack.pushData(streamLine);
 					}
-					Thread.Sleep(1);
 				}catch{}
+				Thread.Sleep(1);
 			}
 		}
 		

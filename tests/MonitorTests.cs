@@ -91,6 +91,7 @@ namespace DranoTra.Tests
                 Instance instance = (Instance)main.MdiChildren.Single();
                 Ui.Call(main, "startAllButton_Click", null, EventArgs.Empty);
                 Assert.True(Ui.WaitFor(() => instance.started, 15000), string.Join("\n", Monitor.Chat(instance)));
+                Assert.True(Ui.Get<ToolStripButton>(main, "stopAllButton").Enabled);
                 Assert.Equal(new[] { "pb_sv_uconlist", "pb_sv_ucondel ", "pb_sv_uconadd 3 \"127.0.0.1\" \"ucon_user_placeholder\" \"ucon_password_placeholder\"", "serverinfo" }, peer.Received().Take(4));
                 Assert.Equal("COD4 : Test Server", Ui.Get<RichTextBox>(instance, "richServerDisplay").Text);
                 Assert.True(Ui.WaitFor(() => peer.Received().Contains("pb_sv_plist")));
@@ -194,6 +195,7 @@ namespace DranoTra.Tests
                 Assert.Contains("pb_sv_kick 1 1 Bob no wheel fire", peer.Received());
                 Assert.Empty(Monitor.Players(instance));
                 Assert.Contains(File.ReadAllLines(mon.KickLog), l => l.EndsWith("[" + Monitor.Guid1 + "] Bob Kicked for illegal key bind 'MWHEELUP = +attack'"));
+                Assert.DoesNotContain(Monitor.Chat(instance), l => l.EndsWith(" An error occured in the bind check/warn/kick logic."));
                 instance.Dispose();
             }
         }
@@ -215,6 +217,7 @@ namespace DranoTra.Tests
                     Ui.Get<ComboBox>(instance, "comboBoxAction").Text = action;
                     Ui.Call(instance, "doButton_Click_1", null, EventArgs.Empty);
                 }
+                Assert.Equal(new[] { -1, -1 }, new[] { players.SelectedIndex, Ui.Get<ComboBox>(instance, "comboBoxAction").SelectedIndex });
                 Assert.Equal(new[] { "say hello all", "pb_sv_kick 1 5", "pb_sv_kick Bob 5", "pb_sv_banguid " + Monitor.Guid1 + " Bob Admin decision" },
                     Monitor.Queued(buffer).Where(c => !c.StartsWith("pb_sv_bindsrch") && c != "pb_sv_plist"));
                 string log = File.ReadAllText(mon.KickLog);
