@@ -7,8 +7,8 @@ namespace DranoTra
 {
 	/// <summary>
 	/// Modal-style form that lets an admin type a ban reason or pick one built from the player's
-	/// recorded kicks and warnings; the result is read from the public reason field after the form
-	/// hides.
+	/// recorded kicks and warnings; the result is read from the public reason field after OK ends
+	/// ShowDialog.
 	/// </summary>
 	public class BanReasonDialog : Form
 	{
@@ -128,7 +128,7 @@ namespace DranoTra
 			// An empty box falls back to the same default the field starts with, so reason is
 			// never empty after OK.
 			reason = (!String.IsNullOrEmpty(comboBox.Text)) ? comboBox.Text : "Admin Decision";
-			Hide();
+			DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -7,9 +7,9 @@ namespace DranoTra
     {
         public int Compare(object x, object y)
         {
-            string xValue = ((Player)x).LanguageKicksCount() + ((Player)x).BindKicksCount() + ((Player)x).LanguageWarningsCount() + ((Player)x).BindWarningsCount() + ((Player)x).name;
-            string yValue = ((Player)y).LanguageKicksCount() + ((Player)y).BindKicksCount() + ((Player)y).LanguageWarningsCount() + ((Player)y).BindWarningsCount() + ((Player)y).name;
-                return (yValue).CompareTo(xValue);
+            int totalX = ((Player)x).LanguageKicksCount() + ((Player)x).BindKicksCount() + ((Player)x).LanguageWarningsCount() + ((Player)x).BindWarningsCount();
+            int totalY = ((Player)y).LanguageKicksCount() + ((Player)y).BindKicksCount() + ((Player)y).LanguageWarningsCount() + ((Player)y).BindWarningsCount();
+                return (totalY != totalX) ? totalY.CompareTo(totalX) : ((Player)y).name.CompareTo(((Player)x).name);
         }
     }
 }

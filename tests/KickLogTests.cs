@@ -58,16 +58,28 @@ namespace DranoTra.Tests
                 Assert.Equal("2 Players sorted by name", ((Label)Ui.Get(analyzer, "label3")).Text);
 
                 ListBox list = (ListBox)Ui.Get(analyzer, "listBox");
-                list.SelectedIndex = list.Items.IndexOf("Bob");
                 Ui.Set(otherInstance, "started", true);
-                var asked = Ui.Run(() => Ui.Call(analyzer, "banThisGUIDToolStripMenuItem_Click", null, EventArgs.Empty), form =>
+                bool enabled = false;
+                var asked = Ui.Run(() => analyzer.ShowDialog(), form =>
                 {
+                    if (form == analyzer)
+                    {
+                        analyzer.BeginInvoke((MethodInvoker)delegate
+                        {
+                            list.SelectedIndex = list.Items.IndexOf("Bob");
+                            Ui.Call(analyzer, "banThisGUIDToolStripMenuItem_Click", null, EventArgs.Empty);
+                            enabled = analyzer.Enabled;
+                            analyzer.Hide();
+                        });
+                        return;
+                    }
                     ComboBox reasons = (ComboBox)Ui.Get(form, "comboBox");
                     Assert.Contains("For binding MWHEELUP to +attack", reasons.Items.Cast<string>());
                     reasons.Text = "For saying the word - crap";
                     Ui.Click(form, "button1");
                 });
                 Assert.Equal(2, asked.Count);
+                Assert.True(enabled);
                 string ban = "pb_sv_banguid " + Monitor.Guid1 + " Bob \"For saying the word - crap\"";
                 Assert.Equal(new[] { ban }, Monitor.Queued(buffer));
                 Assert.Equal(new[] { ban }, Monitor.Queued(otherBuffer));
@@ -85,7 +97,7 @@ namespace DranoTra.Tests
                 Bind(instance, "Kick", "01", "Carl", Carl);
                 Bind(instance, " Warn", "01", "Carl", Carl);
                 Log(instance, "Kick", "02", "Ann", Ann, "crap", "crap");
-                foreach (string name in new[] { "Annie", "Anna", "Ann" }) Log(instance, "Warn", "02", name, Ann, "crap", "crap");
+                foreach (string name in new[] { "Annie", "Anna" }.Concat(Enumerable.Repeat("Ann", 8))) Log(instance, "Warn", "02", name, Ann, "crap", "crap");
                 Log(instance, "Warn", "03", "Bert", Bert, "crap", "crap");
                 foreach (string name in new[] { "Bert", "Bertie" }) Bind(instance, "Kick", "03", name, Bert);
                 foreach (string name in new[] { "Bert", "Bert" }) Bind(instance, " Warn", "03", name, Bert);
@@ -102,7 +114,7 @@ namespace DranoTra.Tests
                     Tuple.Create("mostBindWarningsToolStripMenuItem", "Bert Carl Ann"),
                     Tuple.Create("numberOfAliasesToolStripMenuItem", "Ann Bert Carl"),
                     Tuple.Create("mostKicksToolStripMenuItem", "Carl Bert Ann"),
-                    Tuple.Create("worstOffenderToolStripMenuItem", "Carl Bert Ann"),
+                    Tuple.Create("worstOffenderToolStripMenuItem", "Ann Carl Bert"),
                     Tuple.Create("mostRecentKickToolStripMenuItem", "Bert Ann Carl"),
                 };
                 foreach (var sort in expected)
