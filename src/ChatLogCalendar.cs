@@ -36,6 +36,7 @@ namespace DranoTra
             {
                 components.Dispose();
             }
+            if (disposing) plog.Dispose();
             base.Dispose(disposing);
         }
 
@@ -135,16 +136,15 @@ namespace DranoTra
 
         /// <summary>
         /// Expects file names starting "yyyy-MM-dd" in the instance folder; files that do not parse
-        /// are skipped. Unfilled slots stay DateTime.MinValue, and more than 365 dated files
-        /// overflow the array and end the loop through the catch.
+        /// are skipped. The array has a slot for every file; unfilled slots stay DateTime.MinValue.
         /// </summary>
         private DateTime[] getLogDates()
         {
-            var arr = new DateTime[365];
             var n = 0;
             var path = Application.StartupPath + Path.DirectorySeparatorChar + instanceName;
             // Throws if the instance folder does not exist, which stops the constructor.
             var files = Directory.GetFiles(path);
+            var arr = new DateTime[files.Length];
             foreach (var file in files)
             {
                 var u = file;

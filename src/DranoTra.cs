@@ -469,8 +469,9 @@ namespace DranoTra
 				}
 				this.buttonStatus(0);
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, "ERROR!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 		private void CreateNewInstance(string name, bool newInstance, bool autostart)
@@ -489,8 +490,9 @@ namespace DranoTra
 				instance.BringToFront();
 				instance.Refresh();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, "ERROR!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 		private void openInstance(string name)
@@ -615,19 +617,18 @@ namespace DranoTra
 					if (!this.childExists(text))
 					{
 						string text2 = "Are your sure you wish to delete " + text + " ?\r\n\r\nThis action will remove the following files & directories...\r\n\r\n" + Path.DirectorySeparatorChar + text + "\r\n";
-						// This path is relative, so it resolves against the current working
-						// directory, not StartupPath.
-						string[] files = Directory.GetFiles(text);
+						// The monitor folder under StartupPath, whatever the working directory.
+						string[] files = Directory.GetFiles(Application.StartupPath + Path.DirectorySeparatorChar + text);
 						for (int i = 0; i < files.Length; i++)
 						{
-							string str = files[i];
+							string str = text + Path.DirectorySeparatorChar + Path.GetFileName(files[i]);
 							text2 = text2 + Path.DirectorySeparatorChar + str + "\r\n";
 						}
 						if (MessageBox.Show(text2, "Quit the Program", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 						{
 							// Deletes the folder recursively, including the copied executable and
 							// the XML file. This only runs when no open child uses the name.
-							Directory.Delete(text, true);
+							Directory.Delete(Application.StartupPath + Path.DirectorySeparatorChar + text, true);
 						}
 					}
 					else
@@ -907,9 +908,8 @@ namespace DranoTra
 			string text = "";
 			try
 			{
-				WebClient webClient = new WebClient();
-				text = Encoding.ASCII.GetString(webClient.DownloadData("http://www.rconwatch.example/version.php"));
-				webClient.Dispose();
+				using (WebClient webClient = new WebClient())
+					text = Encoding.ASCII.GetString(webClient.DownloadData("http://www.rconwatch.example/version.php"));
 			}
 			catch
 			{
@@ -950,16 +950,14 @@ namespace DranoTra
 				if (this.displayNewVersionNotice)
 				{
 					NewVersionNotice newVersionNotice = new NewVersionNotice(this.newVersion);
-					// This blocks the UI thread. Timer ticks arriving while it is open can
-					// re-enter through the message loop.
+					// This blocks the UI thread, so the 10 s timer is stopped while it is open
+					// and no tick opens another notice over it.
+					this.newVersionCheck.Enabled = false;
 					newVersionNotice.ShowDialog();
-					// Once the user disables the notice, the 10 s timer is stopped for the rest of
-					// the session. Otherwise the dialog can reappear on every tick.
+					// Once the user disables the notice, the timer stays stopped for the rest of
+					// the session. Otherwise it starts again and the dialog can reappear.
 					this.displayNewVersionNotice = !newVersionNotice.disable;
-					if (!this.displayNewVersionNotice)
-					{
-						this.newVersionCheck.Enabled = false;
-					}
+					this.newVersionCheck.Enabled = this.displayNewVersionNotice;
 					newVersionNotice.Close();
 				}
 			}
@@ -994,9 +992,8 @@ namespace DranoTra
 			string result = null;
 			try
 			{
-				WebClient webClient = new WebClient();
-				result = Encoding.ASCII.GetString(webClient.DownloadData("http://www.rconwatch.example/ip.php"));
-				webClient.Dispose();
+				using (WebClient webClient = new WebClient())
+					result = Encoding.ASCII.GetString(webClient.DownloadData("http://www.rconwatch.example/ip.php"));
 				// Used only to validate the reply. Any text that is not an IP address, or any
 				// network failure, yields null.
 				IPAddress.Parse(result);

@@ -31,7 +31,7 @@ namespace DranoTra
             string s = "";
             while (Data.Length > 0)
             {
-                string t = Microsoft.VisualBasic.Conversion.Hex(Microsoft.VisualBasic.Strings.Asc(Data.Substring(0, 1)));
+                string t = Microsoft.VisualBasic.Conversion.Hex(Microsoft.VisualBasic.Strings.Asc(Data.Substring(0, 1))).PadLeft(2, '0');
                 Data = Data.Substring(1, Data.Length - 1);
                 s = s + t;
             }

@@ -539,9 +539,9 @@ namespace DranoTra {
                                         if (badDataCounter == k*50)
                                             logMessage(2, true, "Bad sync detected " + k + "  of 5 attempts");
                                     }
-                                    // Past 250 bad lines, checkStartedCounter = 99 makes the next
+                                    // At the 251st bad line, checkStartedCounter = 99 makes the next
                                     // stopwatch tick (threshold 30) restart monitoring.
-                                    if (badDataCounter > 250) {
+                                    if (badDataCounter == 251) {
                                         checkStartedCounter = 99;
                                         MessageBox.Show("Bollox");
                                     }
@@ -1619,9 +1619,9 @@ namespace DranoTra {
                         warnCount++;
                     }
 
-                    // Kicks only in kick-only mode, or in warn mode once severity is 2, including
-                    // after escalation. A warn-only setup never kicks.
-                    if ((twarn || !tkick) && (!twarn || severity != 2)) return;
+                    // Kicks only in kick-only mode, or in warn and kick mode once severity is 2,
+                    // including after escalation. A warn-only setup never kicks.
+                    if (!tkick || (twarn && severity != 2)) return;
                     sendRcon(false, kickCommandd);
                     logMessage(0, true,
                         ts + " Attempted to kick " + name + " for using foul and/or abusive language.");
@@ -1784,6 +1784,7 @@ namespace DranoTra {
         private void loadBinds() {
             try {
                 binds.Clear();
+                bindListCnt = 0;
                 var fs =
                     new FileStream(Application.StartupPath + Path.DirectorySeparatorChar + bindsFile, FileMode.Open,
                         FileAccess.Read, FileShare.None);
@@ -2098,7 +2099,7 @@ namespace DranoTra {
         }
 
         /// <summary>
-        /// Each ^0-^9 pair colours the text after it and is then cut. x-- re-checks the same index,
+        /// Each ^0-^9 pair colours the text after it and is then deleted. x-- re-checks the same index,
         /// because the following text has shifted into it.
         /// </summary>
         private void decode(RichTextBox r, string s, bool lok) {
@@ -2111,70 +2112,70 @@ namespace DranoTra {
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.Black;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                         case "^1":
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.Red;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                         case "^2":
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.Green;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                         case "^3":
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.Yellow;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                         case "^4":
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.Blue;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                         case "^5":
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.Cyan;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                         case "^6":
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.DarkRed;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                         case "^7":
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.White;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                         case "^8":
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.Purple;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                         case "^9":
                             r.Select(x + 2, r.Text.Length - x);
                             r.SelectionColor = Color.Silver;
                             r.Select(x, 2);
-                            r.Cut();
+                            r.SelectedText = "";
                             x--;
                             break;
                     }
@@ -2365,7 +2366,7 @@ namespace DranoTra {
                 players.Remove(p);
                 string[] player = rawPlayerData(p);
                 string guid = player[2];
-                for (int i = 0; i < players.Count; i++) {
+                for (int i = players.Count - 1; i >= 0; i--) {
                     if (players[i].ToString().IndexOf(guid) > -1) players.Remove(players[i]);
                 }
                 // Same list object as players, as in addPlayerToPlayerList.
@@ -2438,8 +2439,7 @@ namespace DranoTra {
             try {
                 if (File.Exists(sound)) {
                     var ss =
-                        new System.Media.SoundPlayer(Application.StartupPath + Path.DirectorySeparatorChar +
-                                                     sound);
+                        new System.Media.SoundPlayer(Path.Combine(Application.StartupPath, sound));
                     ss.Play();
                 } else {
                     logMessage(0, false, ts + " Unable to play kick sound '" + sound + "'");
@@ -2784,8 +2784,8 @@ namespace DranoTra {
                 try {
                     if (s.Length > 10 && action.Length > 2) {
                         if (action.Contains("ban")) {
-                            // Ban is by guid part, with the name reduced by rconSafe.
-                            k = "pb_sv_banguid " + p[2] + " " + rconSafe(p[1]) + " Admin decision";
+                            // Ban is by guid part, with the name reduced by rconSafe and quoted.
+                            k = "pb_sv_banguid " + p[2] + " \"" + rconSafe(p[1]) + "\" Admin decision";
                             logMessage(0, true, ts + " Attempted to ban " + p[1] + " from the server.");
                             sendRcon(false, k);
 

@@ -150,8 +150,9 @@ namespace DranoTra
 							if (!string.IsNullOrEmpty(line))
 							{
 								// This result is never used. The timestamp is parsed again from
-								// data[0] in AddPlayerData.
-								DateTime.TryParse(line.Substring(1, 19), out dt);
+								// data[0] in AddPlayerData. Lines too short for it are left to
+								// the parser below.
+								if (line.Length >= 20) DateTime.TryParse(line.Substring(1, 19), out dt);
 								string[] data;
 
 								data = GetPlayerDataFromLine(line);
@@ -783,12 +784,12 @@ namespace DranoTra
 					{
 						BanReasonDialog brd = new BanReasonDialog(player);
 						// The dialog is modal, so brd.reason holds the reason only after it
-						// closes.
-						brd.ShowDialog();
+						// closes. Closing it without OK bans nobody.
+						if (brd.ShowDialog() != DialogResult.OK) { brd.Close(); return; }
 
-						// The name and reason pass through SanitizeRconArgument. The GUID is
-						// inserted as is.
-						string command = "pb_sv_banguid " + player.GUID + " " + SanitizeRconArgument(player.name) + " \"" + SanitizeRconArgument(brd.reason) + "\"";
+						// The name and reason pass through SanitizeRconArgument and are quoted.
+						// The GUID is inserted as is.
+						string command = "pb_sv_banguid " + player.GUID + " \"" + SanitizeRconArgument(player.name) + "\" \"" + SanitizeRconArgument(brd.reason) + "\"";
 						brd.Close();
 						// Send failures are swallowed, so the admin gets no message when the
 						// queueing fails.

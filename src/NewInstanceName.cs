@@ -63,18 +63,23 @@ namespace DranoTra
                         instanceName = textBox1.Text;
                     else
                     {
+                        bool folderExisted = Directory.Exists(Application.StartupPath + Path.DirectorySeparatorChar + textBox1.Text);
                         if (moveFile())
                             instanceName = textBox1.Text;
                         else
                         {
                             // moveFile created this folder before the file dialog, so a cancelled
-                            // or failed import removes it again.
-                            Directory.Delete(Application.StartupPath + Path.DirectorySeparatorChar + textBox1.Text); 
+                            // or failed import removes it again, unless it was there before.
+                            if (!folderExisted)
+                                Directory.Delete(Application.StartupPath + Path.DirectorySeparatorChar + textBox1.Text); 
                             MessageBox.Show("Failed to copy XML file.", "ERROR!!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                     }
                 }
             }
+            // Only an accepted name closes the dialog; otherwise the user can try again.
+            if (instanceName != null)
+                DialogResult = DialogResult.OK;
         }
 
         private bool moveFile()
@@ -93,7 +98,7 @@ namespace DranoTra
 
         private string selectXMLFile()
         {
-            OpenFileDialog xmlfile = new OpenFileDialog
+            using (OpenFileDialog xmlfile = new OpenFileDialog
                                          {
                                              Filter = "*.xml (*.xml)|*.xml",
                                              InitialDirectory = Application.StartupPath,
@@ -101,8 +106,8 @@ namespace DranoTra
                                              CheckFileExists = true,
                                              CheckPathExists = true,
                                              Title = "Please select the XML file to use for  " + textBox1.Text
-                                         };
-            return xmlfile.ShowDialog() == DialogResult.OK ? xmlfile.FileName : null;
+                                         })
+                return xmlfile.ShowDialog() == DialogResult.OK ? xmlfile.FileName : null;
         }
 
         /// <summary>
@@ -158,7 +163,7 @@ namespace DranoTra
             // button2
             // 
             this.button2.BackColor = SystemColors.ButtonFace;
-            this.button2.DialogResult = DialogResult.Cancel;
+            this.button2.DialogResult = DialogResult.None;
             this.button2.Location = new Point(64, 102);
             this.button2.Name = "button2";
             this.button2.Size = new Size(75, 23);

@@ -92,7 +92,7 @@ namespace DranoTra
 		public void sendMessage (string msg) {
 			try{
 				// Each message opens a new connection to the helper's listen port on the loopback
-				// address; any failure is swallowed.
+				// address and closes it again; any failure is swallowed.
 				mySocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     mySocket.Connect(new IPEndPoint(IPAddress.Parse("127.0.0.1"), Convert.ToInt32(yport)));
                     cmd = Encoding.UTF8.GetBytes(msg+Environment.NewLine);
@@ -100,11 +100,12 @@ namespace DranoTra
                     
                     while(mySocket.Connected)
 						mySocket.Disconnect(false);
+					mySocket.Close();
 					
 					while(mySocket!=null) 
 						mySocket = null;
 					
-			}catch{}
+			}catch{ if (mySocket != null) mySocket.Close(); }
 		}
 		
 		public void start() {
@@ -118,7 +119,7 @@ namespace DranoTra
 				p.StartInfo = psI;
 				p.Start();
 				sr = p.StandardOutput;
-				}catch{}
+				}catch{ started = false; }
 	            // Reading runs on a thread-pool thread so the UI is not blocked by the output
 	            // loop.
 	            MethodInvoker mi = delegate { readData(); };

@@ -397,11 +397,11 @@ namespace DranoTra
 			{
 				try
 				{
-					// The folder name relative to the startup path; it is listed only if the
-					// relative path name\name.xml exists, e.g. Alpha\Alpha.xml. A folder that
+					// The folder name relative to the startup path; it is listed only if
+					// name\name.xml exists under it, e.g. Alpha\Alpha.xml. A folder that
 					// throws is skipped.
 					string text = directories[i].Replace(Application.StartupPath + Path.DirectorySeparatorChar, "");
-					if (File.Exists(text + Path.DirectorySeparatorChar + text + ".xml"))
+					if (File.Exists(Application.StartupPath + Path.DirectorySeparatorChar + text + Path.DirectorySeparatorChar + text + ".xml"))
 					{
 						arrayList.Add(text);
 					}

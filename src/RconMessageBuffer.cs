@@ -80,18 +80,21 @@ namespace DranoTra
                                 message = message + "" + delimiter[0].ToString() + ipAddress + delimiter[0].ToString() + ipPort + delimiter[0].ToString() + password;
                             
 
-                            bool add = true;
-                            if (messageList.Count > 0)
+                            lock (messageList)
                             {
-
-                                foreach (string msg in messageList.ToArray())
+                                bool add = true;
+                                if (messageList.Count > 0)
                                 {
-                                    if (msg.Contains(message))
-                                        add = false;
+
+                                    foreach (string msg in messageList.ToArray())
+                                    {
+                                        if (msg.Contains(message))
+                                            add = false;
+                                    }
                                 }
+                                if (add)
+                                    messageList.Add(message);
                             }
-                            if (add)
-                                messageList.Add(message);
 
                         }
                         else
@@ -115,15 +118,18 @@ namespace DranoTra
             {
                 returnCode = rcon.send(ipAddress, ipPort, password, message);
                 bool removeFromBuffer = true;
-                while (removeFromBuffer && messageList.Count > 0)
+                lock (messageList)
                 {
-                    if (messageList[0].ToString().Contains(message))
+                    while (removeFromBuffer && messageList.Count > 0)
                     {
-                        messageList.RemoveAt(0);
-                    }
-                    else
-                        removeFromBuffer = false;
+                        if (messageList[0].ToString().Contains(message))
+                        {
+                            messageList.RemoveAt(0);
+                        }
+                        else
+                            removeFromBuffer = false;
 
+                    }
                 }
             }
             catch
@@ -152,21 +158,24 @@ namespace DranoTra
                     {
                         long tickCount = DateTime.Now.ToFileTime();
                         int removeIndex = -1;
-                        for (int j = 0; j < messageList.Count; j++)
+                        lock (messageList)
                         {
-                            string message = messageList[j].ToString();
-                            string[] splitMessage = message.Split(delimiter);
-                            long timeToSend = Convert.ToInt64(splitMessage[0]);
-                            if (tickCount > timeToSend)
+                            for (int j = 0; j < messageList.Count; j++)
                             {
-                                 ReturnMessage = rcon.send(IPAddress.Parse(splitMessage[2]), Convert.ToInt32(splitMessage[3]), splitMessage[4], splitMessage[1]);
-                                 removeIndex = j;
-                                 j = messageList.Count;
+                                string message = messageList[j].ToString();
+                                string[] splitMessage = message.Split(delimiter);
+                                long timeToSend = Convert.ToInt64(splitMessage[0]);
+                                if (tickCount > timeToSend)
+                                {
+                                     ReturnMessage = rcon.send(IPAddress.Parse(splitMessage[2]), Convert.ToInt32(splitMessage[3]), splitMessage[4], splitMessage[1]);
+                                     removeIndex = j;
+                                     j = messageList.Count;
+                                }
                             }
-                        }
 
-                        if (removeIndex > -1)
-                            messageList.RemoveAt(removeIndex);
+                            if (removeIndex > -1)
+                                messageList.RemoveAt(removeIndex);
+                        }
 
                     }
                     catch (Exception err)

@@ -364,9 +364,8 @@ namespace DranoTra
             try
             {
                 yourIP.Cursor = Cursors.WaitCursor;
-                WebClient scraper = new WebClient ();
-                ip = System.Text.Encoding.ASCII.GetString(scraper.DownloadData("http://ip-lookup.example/ip.php"));
-                scraper.Dispose();
+                using (WebClient scraper = new WebClient ())
+                    ip = System.Text.Encoding.ASCII.GetString(scraper.DownloadData("http://ip-lookup.example/ip.php"));
                 // The parsed result is discarded. The call only serves to throw when the text is
                 // not an address, which sends control to the catch.
                 IPAddress.Parse(ip); // test it's a valid IP
@@ -405,9 +404,9 @@ namespace DranoTra
 
         private static bool IsValidIP(string addr)
         {
-            Regex regex = new Regex(@"\b(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\b");
-            // An empty string is rejected explicitly before the regex runs. Each octet alternative
-            // accepts only 0 to 255.
+            Regex regex = new Regex(@"^(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)$");
+            // An empty string is rejected explicitly before the regex runs. The whole text must be
+            // four octets, each alternative accepting only 0 to 255.
             bool valid = (addr != "") && regex.IsMatch(addr);
             return valid;
         }

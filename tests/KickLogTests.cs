@@ -69,6 +69,7 @@ namespace DranoTra.Tests
                             list.SelectedIndex = list.Items.IndexOf("Bob");
                             Ui.Call(analyzer, "banThisGUIDToolStripMenuItem_Click", null, EventArgs.Empty);
                             enabled = analyzer.Enabled;
+                            Ui.Call(analyzer, "banThisGUIDToolStripMenuItem_Click", null, EventArgs.Empty);
                             analyzer.Hide();
                         });
                         return;
@@ -76,11 +77,11 @@ namespace DranoTra.Tests
                     ComboBox reasons = (ComboBox)Ui.Get(form, "comboBox");
                     Assert.Contains("For binding MWHEELUP to +attack", reasons.Items.Cast<string>());
                     reasons.Text = "For saying the word - crap";
-                    Ui.Click(form, "button1");
+                    if (enabled) form.Close(); else Ui.Click(form, "button1");
                 });
-                Assert.Equal(2, asked.Count);
+                Assert.Equal(4, asked.Count);
                 Assert.True(enabled);
-                string ban = "pb_sv_banguid " + Monitor.Guid1 + " Bob \"For saying the word - crap\"";
+                string ban = "pb_sv_banguid " + Monitor.Guid1 + " \"Bob\" \"For saying the word - crap\"";
                 Assert.Equal(new[] { ban }, Monitor.Queued(buffer));
                 Assert.Equal(new[] { ban }, Monitor.Queued(otherBuffer));
                 analyzer.Dispose();

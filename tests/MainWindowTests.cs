@@ -121,6 +121,7 @@ namespace DranoTra.Tests
                 MainWindow main = new MainWindow();
                 main.Show();
                 Ui.Call(main, "newInstance", open.Name, false);
+                Environment.CurrentDirectory = Path.GetTempPath();
                 foreach (TempMonitor mon in new[] { open, closed })
                 {
                     var messages = Ui.Run(() => Ui.Call(main, "deleteButton_Click", null, EventArgs.Empty), form =>
@@ -130,6 +131,7 @@ namespace DranoTra.Tests
                     });
                     Assert.StartsWith(mon == open ? "Please close the " + open.Name + " monitor" : "Are your sure you wish to delete " + closed.Name, messages.Single());
                 }
+                Environment.CurrentDirectory = Application.StartupPath;
                 Assert.True(Directory.Exists(open.Folder));
                 Assert.False(Directory.Exists(closed.Folder));
                 main.Dispose();
@@ -171,6 +173,11 @@ namespace DranoTra.Tests
         {
             MainWindow main = new MainWindow();
             Ui.Set(main, "newVersion", "2.2.0");
+            Timer check = Ui.Get<Timer>(main, "newVersionCheck");
+            bool checkingWhileOpen = true;
+            Ui.Run(() => Ui.Call(main, "displayNewVersionMessage"), form => { checkingWhileOpen = check.Enabled; Ui.Click(form, "button1"); });
+            Assert.False(checkingWhileOpen);
+            Assert.True(check.Enabled);
             string text = null;
             Ui.Run(() => Ui.Call(main, "displayNewVersionMessage"), form =>
             {
@@ -181,7 +188,7 @@ namespace DranoTra.Tests
             Assert.Contains("2.2.0", text);
             Assert.Contains("2.1.0", text);
             Assert.False((bool)Ui.Get(main, "displayNewVersionNotice"));
-            Assert.False(Ui.Get<Timer>(main, "newVersionCheck").Enabled);
+            Assert.False(check.Enabled);
             main.Dispose();
         }
 

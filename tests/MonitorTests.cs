@@ -106,6 +106,9 @@ namespace DranoTra.Tests
                 Assert.True(helper.WaitForExit(10000));
                 main.Dispose();
             }
+            PBUcon missing = new PBUcon("127.0.0.1:28960", "127.0.0.1:28961", "user", "password", "28961", "NoSuchMonitor", false);
+            missing.start();
+            Assert.False(missing.hasStarted());
         }
 
         [Fact]
@@ -218,7 +221,7 @@ namespace DranoTra.Tests
                     Ui.Call(instance, "doButton_Click_1", null, EventArgs.Empty);
                 }
                 Assert.Equal(new[] { -1, -1 }, new[] { players.SelectedIndex, Ui.Get<ComboBox>(instance, "comboBoxAction").SelectedIndex });
-                Assert.Equal(new[] { "say hello all", "pb_sv_kick 1 5", "pb_sv_kick Bob 5", "pb_sv_banguid " + Monitor.Guid1 + " Bob Admin decision" },
+                Assert.Equal(new[] { "say hello all", "pb_sv_kick 1 5", "pb_sv_kick Bob 5", "pb_sv_banguid " + Monitor.Guid1 + " \"Bob\" Admin decision" },
                     Monitor.Queued(buffer).Where(c => !c.StartsWith("pb_sv_bindsrch") && c != "pb_sv_plist"));
                 string log = File.ReadAllText(mon.KickLog);
                 Assert.Contains("Attempted to kick Bob [" + Monitor.Guid1 + "] Manually for 5minutes.", log);
@@ -237,10 +240,13 @@ namespace DranoTra.Tests
                 string log = Path.Combine(mon.Folder, "2026-03-07 " + mon.Name + "_chat.log");
                 File.WriteAllText(log, "chat");
                 File.WriteAllText(Path.Combine(mon.Folder, "2026-03-09 " + mon.Name + "_chat.log"), "chat");
+                DateTime[] year = Enumerable.Range(0, 370).Select(i => new DateTime(2025, 1, 1).AddDays(i)).ToArray();
+                foreach (DateTime d in year) File.WriteAllText(Path.Combine(mon.Folder, d.ToString("yyyy-MM-dd") + " " + mon.Name + "_chat.log"), "chat");
                 ChatLogCalendar calendarForm = new ChatLogCalendar(mon.Name);
                 Calendar calendar = Ui.Get<Calendar>(calendarForm, "calendar");
                 Assert.Contains(day, calendar.BoldedDates);
                 Assert.Contains(day.AddDays(2), calendar.BoldedDates);
+                Assert.Empty(year.Except(calendar.BoldedDates));
                 Ui.Call(calendar, "selectDay", day);
                 Ui.Call(calendar, "selectDay", day);
                 File.Delete(Path.Combine(mon.Folder, "2026-03-09 " + mon.Name + "_chat.log"));

@@ -74,13 +74,14 @@ namespace DranoTra.Tests
         }
 
         [Fact]
-        public void KickOnlyKicksAtOnceAndWarnOnlyNeverKicksAMildWord()
+        public void KickOnlyKicksAtOnceAndWarnOnlyNeverKicks()
         {
             using (TempMonitor kickOnly = new TempMonitor(Mode(false, true)))
             using (TempMonitor warnOnly = new TempMonitor(Mode(true, false)))
             {
                 Assert.Equal(new[] { "pb_sv_kick 1 7 Warning Bob", "say Bob kicked" }, Act(kickOnly, 1, 1));
                 Assert.Equal(new[] { "say Warning Bob", "say Warning Bob", "say Warning Bob" }, Act(warnOnly, 1, 3));
+                Assert.Empty(Act(warnOnly, 2, 1));
             }
         }
 
@@ -124,6 +125,11 @@ namespace DranoTra.Tests
                 Assert.Equal(new[] { "+attack;-attack", "+attack", "+attack", "cl_maxpackets" }, commands);
                 Ui.Call(instance, "sendCheckPlayerBindsCommand", "3");
                 Assert.Equal(new[] { "pb_sv_bindsrch +attack;-attack 3", "pb_sv_bindsrch +attack 3", "pb_sv_bindsrch cl_maxpackets 3" }, Monitor.Queued(buffer));
+                Ui.Set(instance, "bindListCnt", 3);
+                File.WriteAllLines(Path.Combine(mon.Folder, "binds.txt"), new[] { "<\"KEY_ANY\"><\"cl_maxpackets\"><\"%P% no packet binds\">" });
+                Ui.Call(instance, "loadBinds");
+                Ui.Call(instance, "sendCheckForNextBind");
+                Assert.Equal("pb_sv_bindsrch cl_maxpackets", Monitor.Queued(buffer).Last());
             }
         }
 
@@ -181,6 +187,8 @@ namespace DranoTra.Tests
                 Assert.Empty(peer.Received());
                 Assert.True(Ui.WaitFor(() => peer.Received().Contains("say later"), 4000));
                 Assert.EndsWith("print\nall well", buffer.SendImmediateMessage("status", IPAddress.Loopback, peer.Port, "secret"));
+                string text = "a\tb";
+                Assert.Equal("610962", new HexConverter().Data_Asc_Hex(ref text));
             }
             using (System.Net.Sockets.UdpClient silent = new System.Net.Sockets.UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
