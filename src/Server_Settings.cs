@@ -1,373 +1,499 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 
 namespace DranoTra
 {
-    /// <summary>
-    /// Summary description for Server_Settings.
-    /// </summary>
-    public partial class Server_Settings : System.Windows.Forms.Form
+    public partial class Server_Settings : Form
     {
-        /// <summary>
-        /// All controls are declared here as private fields. Only code inside this partial class,
-        /// such as the designer part and the form's own handlers, can reach them directly.
-        /// </summary>
-        private System.Windows.Forms.Panel panelCenterWindow2;
-        private System.Windows.Forms.GroupBox groupBoxDuplicatePlayerNames;
-        private System.Windows.Forms.CheckBox checkBoxLogDuplicateNames;
-        private System.Windows.Forms.CheckBox checkBoxKickForDuplicateNames;
-        private System.Windows.Forms.GroupBox groupBoxLanguageViolations;
-        private System.Windows.Forms.NumericUpDown numericUpDownKickSeverity1;
-        private System.Windows.Forms.Label label18;
-        private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.Label label20;
-        private System.Windows.Forms.NumericUpDown numericUpDownMaxLanguageWarnings;
-        private System.Windows.Forms.Label label23;
-        private System.Windows.Forms.Label label21;
-        private System.Windows.Forms.NumericUpDown numericUpDownKickSeverity2;
-        private System.Windows.Forms.TextBox textBoxWarningMessage;
-        private System.Windows.Forms.Label label29;
-        private System.Windows.Forms.Label label22;
-        private System.Windows.Forms.TextBox textBoxKickMessage;
-        private System.Windows.Forms.TextBox textBoxWarningSound;
-        private System.Windows.Forms.TextBox textBoxKickSound;
-        private System.Windows.Forms.GroupBox groupBoxwelcomeMessages;
-        private System.Windows.Forms.NumericUpDown numericUpDownWelcomeMessageDelay;
-        private System.Windows.Forms.CheckBox checkBoxShowWelcomeMessage;
-        private System.Windows.Forms.TextBox textBoxWelcomeMessage;
-        private System.Windows.Forms.Label label24;
-        private System.Windows.Forms.Label label19;
-        private System.Windows.Forms.GroupBox groupBoxGeneralOptions;
-        private System.Windows.Forms.CheckBox checkBoxEnableKickLogAnalyser;
-        private System.Windows.Forms.CheckBox checkBoxHighlightViolations;
-        private System.Windows.Forms.CheckBox checkBoxLogTick;
-        private System.Windows.Forms.CheckBox checkBoxLogChat;
-        private System.Windows.Forms.CheckBox checkBoxLogNewRound;
-        private System.Windows.Forms.CheckBox checkBoxLogWelcome;
-        private System.Windows.Forms.CheckBox checkBoxLogConnecting;
-        private System.Windows.Forms.CheckBox checkBoxAutoUpdateYourIP;
-        private System.Windows.Forms.CheckBox checkBoxLogWarningsToKickLog;
-        private System.Windows.Forms.CheckBox checkBoxLogDisconnects;
-        private System.Windows.Forms.CheckBox checkBoxHeuristicScanning;
-        private System.Windows.Forms.CheckBox checkBoxEnableTips;
-        private System.Windows.Forms.CheckBox checkBoxEnableDiagnosticLogging;
-        private System.Windows.Forms.CheckBox checkBoxShowKickMessage;
-        private System.Windows.Forms.GroupBox groupBoxKeyboardBinds;
-        /// <summary>
-        /// This member is a Label even though its name ends in "Button". The actual button is
-        /// viewBindsFile, declared on the next line.
-        /// </summary>
-        private System.Windows.Forms.Label viewBindsFileButton;
-        private System.Windows.Forms.Button viewBindsFile;
-        /// <summary>
-        /// This spinner and numericUpDownBindWarnMessageDelay are NumericUpDown controls. Their
-        /// values are decimals bounded by each control's Minimum and Maximum, which applies to any
-        /// value assigned to them in code.
-        /// </summary>
-        private System.Windows.Forms.NumericUpDown numericUpDownMaxWarningsBeforeBindsKick;
-        private System.Windows.Forms.CheckBox checkBoxBindKick;
-        private System.Windows.Forms.Label label28;
-        private System.Windows.Forms.NumericUpDown numericUpDownBindWarnMessageDelay;
-        private System.Windows.Forms.CheckBox checkBoxBindWarn;
-        private System.Windows.Forms.Label label30;
-        private System.Windows.Forms.Button cancelSettings;
-        private System.Windows.Forms.Button saveActivateSettings;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox serverPort;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.TextBox rconPassword;
-        private System.Windows.Forms.TextBox serverIP;
-        private System.Windows.Forms.TextBox yourPort;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.TextBox yourIP;
-        private System.Windows.Forms.CheckBox kickCheckBox;
-        private System.Windows.Forms.CheckBox warnCheckBox;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.TextBox binds;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.TextBox banWords;
-        private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.TextBox dictionary;
-        private System.Windows.Forms.Label label189;
-        private System.Windows.Forms.Label label190;
-        private System.Windows.Forms.GroupBox groupBox3;
-        private System.Windows.Forms.Label label193;
-        private System.Windows.Forms.Label label191;
-        private System.Windows.Forms.Label label192;
-        private System.Windows.Forms.Label label197;
-        private System.Windows.Forms.Label label196;
-        private System.Windows.Forms.Label label195;
-        private System.Windows.Forms.Label label194;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label label198;
-        private System.Windows.Forms.Label label199;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button3;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.Label label11;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.Label g1;
-        private System.Windows.Forms.Label g2;
-        private System.Windows.Forms.Label g3;
-        private System.Windows.Forms.Label g4;
-        private System.Windows.Forms.Label g168;
-        private System.Windows.Forms.Label g5;
-        private System.Windows.Forms.Label g167;
-        private System.Windows.Forms.Label g6;
-        private System.Windows.Forms.Label g166;
-        private System.Windows.Forms.Label g7;
-        private System.Windows.Forms.Label g165;
-        private System.Windows.Forms.Label g8;
-        private System.Windows.Forms.Label g164;
-        private System.Windows.Forms.Label g9;
-        private System.Windows.Forms.Label g163;
-        private System.Windows.Forms.Label g10;
-        private System.Windows.Forms.Label g162;
-        private System.Windows.Forms.Label g11;
-        private System.Windows.Forms.Label g161;
-        private System.Windows.Forms.Label g12;
-        private System.Windows.Forms.Label g160;
-        private System.Windows.Forms.Label g13;
-        private System.Windows.Forms.Label g159;
-        private System.Windows.Forms.Label g14;
-        private System.Windows.Forms.Label g158;
-        private System.Windows.Forms.Label g15;
-        private System.Windows.Forms.Label g157;
-        private System.Windows.Forms.Label g16;
-        private System.Windows.Forms.Label g156;
-        private System.Windows.Forms.Label g17;
-        private System.Windows.Forms.Label g155;
-        private System.Windows.Forms.Label g18;
-        private System.Windows.Forms.Label g154;
-        private System.Windows.Forms.Label g19;
-        private System.Windows.Forms.Label g153;
-        private System.Windows.Forms.Label g20;
-        private System.Windows.Forms.Label g152;
-        private System.Windows.Forms.Label g21;
-        private System.Windows.Forms.Label g151;
-        private System.Windows.Forms.Label g22;
-        private System.Windows.Forms.Label g150;
-        private System.Windows.Forms.Label g23;
-        private System.Windows.Forms.Label g149;
-        private System.Windows.Forms.Label g24;
-        private System.Windows.Forms.Label g148;
-        private System.Windows.Forms.Label g25;
-        private System.Windows.Forms.Label g147;
-        private System.Windows.Forms.Label g26;
-        private System.Windows.Forms.Label g146;
-        private System.Windows.Forms.Label g27;
-        private System.Windows.Forms.Label g145;
-        private System.Windows.Forms.Label g28;
-        private System.Windows.Forms.Label g144;
-        private System.Windows.Forms.Label g29;
-        private System.Windows.Forms.Label g143;
-        private System.Windows.Forms.Label g30;
-        private System.Windows.Forms.Label g142;
-        private System.Windows.Forms.Label g31;
-        private System.Windows.Forms.Label g141;
-        private System.Windows.Forms.Label g32;
-        private System.Windows.Forms.Label g140;
-        private System.Windows.Forms.Label g33;
-        private System.Windows.Forms.Label g139;
-        private System.Windows.Forms.Label g34;
-        private System.Windows.Forms.Label g138;
-        private System.Windows.Forms.Label g35;
-        private System.Windows.Forms.Label g137;
-        private System.Windows.Forms.Label g36;
-        private System.Windows.Forms.Label g136;
-        private System.Windows.Forms.Label g37;
-        private System.Windows.Forms.Label g135;
-        private System.Windows.Forms.Label g38;
-        private System.Windows.Forms.Label g134;
-        private System.Windows.Forms.Label g39;
-        private System.Windows.Forms.Label g133;
-        private System.Windows.Forms.Label g40;
-        private System.Windows.Forms.Label g132;
-        private System.Windows.Forms.Label g41;
-        private System.Windows.Forms.Label g131;
-        private System.Windows.Forms.Label g42;
-        private System.Windows.Forms.Label g130;
-        private System.Windows.Forms.Label g43;
-        private System.Windows.Forms.Label g129;
-        private System.Windows.Forms.Label g44;
-        private System.Windows.Forms.Label g128;
-        private System.Windows.Forms.Label g45;
-        private System.Windows.Forms.Label g127;
-        private System.Windows.Forms.Label g46;
-        private System.Windows.Forms.Label g126;
-        private System.Windows.Forms.Label g47;
-        private System.Windows.Forms.Label g125;
-        private System.Windows.Forms.Label g48;
-        private System.Windows.Forms.Label g124;
-        private System.Windows.Forms.Label g49;
-        private System.Windows.Forms.Label g123;
-        private System.Windows.Forms.Label g50;
-        private System.Windows.Forms.Label g122;
-        private System.Windows.Forms.Label g51;
-        private System.Windows.Forms.Label g121;
-        private System.Windows.Forms.Label g52;
-        private System.Windows.Forms.Label g120;
-        private System.Windows.Forms.Label g53;
-        private System.Windows.Forms.Label g119;
-        private System.Windows.Forms.Label g54;
-        private System.Windows.Forms.Label g118;
-        private System.Windows.Forms.Label g55;
-        private System.Windows.Forms.Label g117;
-        private System.Windows.Forms.Label g56;
-        private System.Windows.Forms.Label g116;
-        private System.Windows.Forms.Label g57;
-        private System.Windows.Forms.Label g115;
-        private System.Windows.Forms.Label g58;
-        private System.Windows.Forms.Label g114;
-        private System.Windows.Forms.Label g59;
-        private System.Windows.Forms.Label g113;
-        private System.Windows.Forms.Label g60;
-        private System.Windows.Forms.Label g112;
-        private System.Windows.Forms.Label g61;
-        private System.Windows.Forms.Label g111;
-        private System.Windows.Forms.Label g62;
-        private System.Windows.Forms.Label g110;
-        private System.Windows.Forms.Label g63;
-        private System.Windows.Forms.Label g109;
-        private System.Windows.Forms.Label g64;
-        private System.Windows.Forms.Label g108;
-        private System.Windows.Forms.Label g65;
-        private System.Windows.Forms.Label g107;
-        private System.Windows.Forms.Label g66;
-        private System.Windows.Forms.Label g106;
-        private System.Windows.Forms.Label g67;
-        private System.Windows.Forms.Label g105;
-        private System.Windows.Forms.Label g68;
-        private System.Windows.Forms.Label g104;
-        private System.Windows.Forms.Label g69;
-        private System.Windows.Forms.Label g103;
-        private System.Windows.Forms.Label g70;
-        private System.Windows.Forms.Label g102;
-        private System.Windows.Forms.Label g71;
-        private System.Windows.Forms.Label g101;
-        private System.Windows.Forms.Label g72;
-        private System.Windows.Forms.Label g100;
-        private System.Windows.Forms.Label g73;
-        private System.Windows.Forms.Label g99;
-        private System.Windows.Forms.Label g74;
-        private System.Windows.Forms.Label g98;
-        private System.Windows.Forms.Label g75;
-        private System.Windows.Forms.Label g97;
-        private System.Windows.Forms.Label g76;
-        private System.Windows.Forms.Label g96;
-        private System.Windows.Forms.Label g77;
-        private System.Windows.Forms.Label g95;
-        private System.Windows.Forms.Label g78;
-        private System.Windows.Forms.Label g94;
-        private System.Windows.Forms.Label g79;
-        private System.Windows.Forms.Label g93;
-        private System.Windows.Forms.Label g80;
-        private System.Windows.Forms.Label g92;
-        private System.Windows.Forms.Label g81;
-        private System.Windows.Forms.Label g91;
-        private System.Windows.Forms.Label g82;
-        private System.Windows.Forms.Label g90;
-        private System.Windows.Forms.Label g83;
-        private System.Windows.Forms.Label g89;
-        private System.Windows.Forms.Label g84;
-        private System.Windows.Forms.Label g88;
-        private System.Windows.Forms.Label g85;
-        private System.Windows.Forms.Label g87;
-        private System.Windows.Forms.Label g86;
-        private System.Windows.Forms.NumericUpDown numericUpDownAutoStartDelay;
-        private System.Windows.Forms.Label label12;
-        /// <summary>
-        /// Readonly, so this wrapper can be assigned only in a field initializer or a constructor.
-        /// Every read and write of settings for the lifetime of the form goes through this one
-        /// instance.
-        /// </summary>
-        private readonly XMLWrapper settings;
+        private readonly Process plog = new Process();
+        
+        public Server_Settings(String name, bool started, string ip)
+        {
+            InitializeComponent();
+            ifStarted(started);
+            this.Text = name + " Server Settings";
+            // The settings file is per server: for a name N it lives at StartupPath\N\N.xml, so
+            // two servers with different names never share a file.
+            settings = new XMLWrapper(Application.StartupPath + Path.DirectorySeparatorChar + name + Path.DirectorySeparatorChar + name + ".xml");
+            ReadXMLSettings(settings);
+            // A non-empty ip from the caller replaces whatever ReadXMLSettings loaded. An empty or
+            // null ip leaves the loaded value, which may be the looked-up WAN address or "Failed".
+            if(your_IP!=ip && !String.IsNullOrEmpty(ip))
+                your_IP = ip; // this over-rides any ip grabbed when just loading the settings from the XML file
+            UpdateXMLSettingsWindow();
+            // ReadXMLSettings and UpdateXMLSettingsWindow set no flag, but this resets
+            // settingsChanged so that a freshly opened window counts as unchanged.
+            settingsChanged = false;
+        }
 
-        // Values
+        public bool settingsChanged { get; private set; }
+        public bool settingsHaveChanged { get; private set; }
+        //Server Settings
+        public String server_IP { get; private set; }
+        public String server_Port { get; private set; }
+        public String rcon_Password { get; private set; }
+        public String your_IP { get; private set; }
+        public String your_Port { get; private set; }
+        //Logging Settings
+        public bool logTick { get; private set; }
+        public bool logChat { get; private set; }
+        public bool logNewRound { get; private set; }
+        public bool logWelcome { get; private set; }
+        public bool logConnecting { get; private set; }
+        public bool logDisconnects { get; private set; }
+        public bool logWarnings { get; private set; }
+        //Kick/Ban/Warning/Diagnostic Settings
+        public bool kick { get; private set; }
+        public bool warn { get; private set; }
+        public int maxWarnings { get; private set; }
+        public int kickSeverity2 { get; private set; }
+        public int kickSeverity1 { get; private set; }
+        public bool diagnosticLogging { get; private set; }
+        public bool enableTips { get; private set; }
+        //Welcome Message Settings
+        public string welcomeMessage { get; private set; }
+        public bool showWelcomeMessage { get; private set; }
+        //Heuristis Settings
+        public bool heuristicScanning { get; private set; }
+        //Warning/Kick Message Settings
+        public string warningSound { get; private set; }
+        public string kickSound { get; private set; }
+        public string warningMessage { get; private set; }
+        public bool showKickMessage { get; private set; }
+        public string kickMessage { get; private set; }
+        public int welcomeMessageDelay { get; private set; }
+        //Warning/Kick Policy Settings
+        public bool logDuplicatePlayerName { get; private set; }
+        public bool kickForDuplicatePlayerName { get; private set; }
+        public bool highlightViolations { get; private set; }
+        public bool enableKickLogAnalyser { get; private set; }
+        public bool warnForBinds { get; private set; }
+        public bool kickForBinds { get; private set; }
+        public int maxBindWarningsBeforeKick { get; private set; }
+        public int bindWarnDelay { get; private set; }
+        public bool autoYourIP { get; private set; }
+        public bool minimizeToTray { get; private set; }
+        //Data Transfer Settings
+        public bool allowDataTransfer {get; private set;}
 
-        bool autostart;
-        /// <summary>
-        /// The fields from here down hold the values behind the controls, apart from the controls
-        /// themselves. Until something assigns them, the bools are false, the ints are 0 and the
-        /// strings are null. Code that reads them before the settings are loaded sees those
-        /// defaults, not saved values.
-        /// </summary>
-        bool checkDictionary;
-        /// <summary>
-        /// The connection details are kept as strings, the same type as the TextBox.Text they pair
-        /// with. Nothing in these declarations makes sure the IP or port text is well formed.
-        /// </summary>
-        string serverIP_value;
-        string serverPort_value;
-        string RCONPassword_value;
-        string yourIP_value;
-        string yourPort_value;
-        bool updateYourIP;
-        bool fileKickLogAnalyserEnabled;
-        bool fileLogTickEnabled;
-        bool fileLogChatEnabled;
-        bool fileLogDisconnectsEnabled;
-        bool fileLogConnectingEnabled;
-        bool fileLogNewRoundEnabled;
-        bool fileLogWelcomeEnabled;
-        bool fileKickLogAnalyserDEBUGLOG;
-        /// <summary>
-        /// NumericUpDown.Value is a decimal, so storing a spinner's value in one of these int
-        /// fields needs an explicit conversion. Setting a decimal back onto a spinner throws
-        /// ArgumentOutOfRangeException if it falls outside that control's Minimum and Maximum.
-        /// </summary>
-        int maxConsoleLength;
-        int maxLanguageWarnings;
-        int maxKicksPerMinute;
-        bool fileKickLogAnalyserHeuristicscan;
-        bool bindsEnabled;
-        string bindsFileLocation;
+        public String badWordsFile { get; private set; }
+        public String dictionaryFile { get; private set; }
+        public String bindsFile { get; private set; }
+        public int autoStartDelay { get; private set; }
 
         /// <summary>
-        /// The warn and kick switches are stored separately, so both can be on or both off at once.
+        /// Connection details and word-list file names are locked while the server is running. They
+        /// can only be edited when it is stopped.
         /// </summary>
-        bool warnOn;
-        bool kickOn;
+        private void ifStarted(bool started)
+        {
+            serverIP.Enabled = !started;
+            yourIP.Enabled = !started;
+            serverPort.Enabled = !started;
+            yourPort.Enabled = !started;
+            rconPassword.Enabled = !started;
+            banWords.Enabled = !started;
+            dictionary.Enabled = !started;
+            binds.Enabled = !started;
+            label1.Enabled = !started;
+            label2.Enabled = !started;
+            label3.Enabled = !started;
+            label4.Enabled = !started;
+            label5.Enabled = !started;
+            label6.Enabled = !started;
+            label8.Enabled = !started;
+            label10.Enabled = !started;
+        }
 
+        private void ReadXMLSettings(XMLWrapper _settings)
+        {
+            server_IP = _settings.ReadString("GameServer","IP", null);
+            server_Port = _settings.ReadString("GameServer","port", null);
+            // The same EncryptDecrypt call is used both to read and to write the password (see
+            // WriteXMLSettings), so the stored form must round-trip through it. The default passed
+            // is null.
+            rcon_Password = EncryptorDecryptor.EncryptDecrypt(_settings.ReadString("GameServer","rcon", null));
+            // The default is evaluated on every load, so getWanIp makes a network request even
+            // when the file already holds an IP. On failure the default becomes "Failed".
+            your_IP = _settings.ReadString("LocalServer", "IP", getWanIp());
+            your_Port = _settings.ReadString("LocalServer","port", null);
+            logTick = _settings.ReadBool("LogFile", "logTick", true);
+            logChat = _settings.ReadBool("LogFile", "logChat", true);
+            logNewRound = _settings.ReadBool("LogFile", "logNewRound", true);
+            logWelcome = _settings.ReadBool("LogFile", "logWelcome", true);
+            logConnecting = _settings.ReadBool("LogFile", "logConnecting", true);
+            logDisconnects = _settings.ReadBool("LogFile", "logDisconnects", true);
+            logWarnings = _settings.ReadBool("LogFile", "logWarningsToKickLog", true);
+            kick = _settings.ReadBool("Settings","KickForSwearing", false);
+            warn = _settings.ReadBool("Settings", "WarnForSwearing", false);
+            maxWarnings = _settings.ReadInt("Settings", "maxWarnings", 1);
+            kickSeverity2 = _settings.ReadInt("Settings", "kickSeverity2", 5);
+            kickSeverity1 = _settings.ReadInt("Settings", "kickSeverity1", 5);
+            diagnosticLogging = _settings.ReadBool("Settings", "enableDiagnosticLogging", false);
+            // Several defaults pass the property's own current value. Because this runs from the
+            // constructor, that value is still the type default: false for bools and null for
+            // strings.
+            enableTips = _settings.ReadBool("Settings", "enableTips", enableTips);
+            welcomeMessage = _settings.ReadString("Settings", "welcomeMessage", welcomeMessage);
+            showWelcomeMessage = _settings.ReadBool("Settings", "showWelcomeMessage", showWelcomeMessage);
+            heuristicScanning = _settings.ReadBool("Settings", "heuristicScanning", heuristicScanning);
+            warningSound = _settings.ReadString("Settings", "warningSound", "");
+            kickSound = _settings.ReadString("Settings", "kickSound", "");
+            warningMessage = _settings.ReadString("Settings", "warningMessage", warningMessage);
+            showKickMessage = _settings.ReadBool("Settings", "showKickMessage", showKickMessage);
+            kickMessage = _settings.ReadString("Settings", "kickMessage", kickMessage);
+            welcomeMessageDelay = _settings.ReadInt("Settings", "welcomeMessageDelay", 10);
+            logDuplicatePlayerName = _settings.ReadBool("Settings", "logDuplicatePlayerName", logDuplicatePlayerName);
+            kickForDuplicatePlayerName = _settings.ReadBool("Settings", "kickForDuplicatePlayerName", kickForDuplicatePlayerName);
+            highlightViolations = _settings.ReadBool("Settings", "highlightViolations", highlightViolations);
+            enableKickLogAnalyser = _settings.ReadBool("Settings", "enableKickLogAnalyser", enableKickLogAnalyser);
+            warnForBinds = _settings.ReadBool("Settings", "warnForBinds", warnForBinds);
+            kickForBinds = _settings.ReadBool("Settings", "kickForBinds", kickForBinds);
+            maxBindWarningsBeforeKick = _settings.ReadInt("Settings", "maxBindWarningsBeforeKick", 3);
+            bindWarnDelay = _settings.ReadInt("Settings", "bindWarnDelay", 5);
+            autoStartDelay = _settings.ReadInt("Settings", "autoStartDelay", 10);
+            autoYourIP = _settings.ReadBool("Settings", "autoYourIP", autoYourIP);
+            minimizeToTray = _settings.ReadBool("Settings", "minimizeToTray", minimizeToTray);
+            allowDataTransfer = _settings.ReadBool("Settings", "allowDataTransfer", true);
+            // The grid layout is restored here from the string written by getGridBinary.
+            setGridBinary(_settings.ReadString("Settings","bin",null));
+            badWordsFile = _settings.ReadString("Files", "badWordsFile", "banwords.txt");
+            dictionaryFile = _settings.ReadString("Files", "dictionaryFile", "dictionary.dic");
+            bindsFile = _settings.ReadString("Files", "bindsFile", "binds.txt");
+        }
+
+        private void UpdateXMLSettingsWindow()
+        {
+            serverIP.Text = server_IP;
+            serverPort.Text = server_Port;
+            yourIP.Text = your_IP;
+            yourPort.Text = your_Port;
+            rconPassword.Text = rcon_Password;
+            kickCheckBox.Checked = kick;
+            warnCheckBox.Checked = warn;
+            checkBoxLogTick.Checked = logTick;
+            checkBoxLogChat.Checked = logChat;
+            checkBoxLogNewRound.Checked = logNewRound;
+            checkBoxLogWelcome.Checked = logWelcome;
+            checkBoxLogConnecting.Checked = logConnecting;
+            checkBoxLogDisconnects.Checked = logDisconnects;
+            checkBoxLogWarningsToKickLog.Checked = logWarnings;
+            checkBoxHeuristicScanning.Checked = heuristicScanning;
+            checkBoxEnableDiagnosticLogging.Checked = diagnosticLogging;
+            checkBoxKickForDuplicateNames.Checked = kickForDuplicatePlayerName;
+            checkBoxHighlightViolations.Checked = highlightViolations;
+            checkBoxEnableKickLogAnalyser.Checked = enableKickLogAnalyser;
+            checkBoxLogDuplicateNames.Checked = logDuplicatePlayerName;
+            checkBoxEnableTips.Checked = enableTips;
+            // Assigning Value outside the control's Minimum or Maximum throws, so a stored value
+            // outside that range stops the window from opening.
+            numericUpDownMaxLanguageWarnings.Value = maxWarnings;
+            numericUpDownKickSeverity2.Value = kickSeverity2;
+            numericUpDownKickSeverity1.Value = kickSeverity1;
+            numericUpDownWelcomeMessageDelay.Value = welcomeMessageDelay;
+            textBoxWelcomeMessage.Text = welcomeMessage;
+            checkBoxShowWelcomeMessage.Checked = showWelcomeMessage;
+            textBoxWarningSound.Text = warningSound;
+            textBoxKickSound.Text = kickSound;
+            textBoxWarningMessage.Text = warningMessage;
+            checkBoxShowKickMessage.Checked = showKickMessage;
+            textBoxKickMessage.Text = kickMessage;
+            checkBoxBindWarn.Checked = warnForBinds;
+            checkBoxBindKick.Checked = kickForBinds;
+            checkBoxAutoUpdateYourIP.Checked = autoYourIP;
+            numericUpDownMaxWarningsBeforeBindsKick.Value = maxBindWarningsBeforeKick;
+            numericUpDownBindWarnMessageDelay.Value = bindWarnDelay;
+            banWords.Text = badWordsFile;
+            dictionary.Text = dictionaryFile;
+            binds.Text = bindsFile;
+            numericUpDownAutoStartDelay.Value = autoStartDelay;
+        }
+
+        private void WriteXMLSettings(XMLWrapper _settings)
+        {
+
+            _settings.WriteString("GameServer", "IP", server_IP);
+            _settings.WriteString("GameServer", "port", server_Port);
+            // The password goes through EncryptDecrypt before it is stored. ReadXMLSettings
+            // applies the same call when loading.
+            _settings.WriteString("GameServer", "rcon", EncryptorDecryptor.EncryptDecrypt(rcon_Password));
+            _settings.WriteString("LocalServer", "IP", your_IP);
+            _settings.WriteString("LocalServer", "port", your_Port);
+            _settings.WriteBool("LogFile", "logTick", logTick);
+            _settings.WriteBool("LogFile", "logChat", logChat);
+            _settings.WriteBool("LogFile", "logNewRound", logNewRound);
+            _settings.WriteBool("LogFile", "logWelcome", logWelcome);
+            _settings.WriteBool("LogFile", "logConnecting", logConnecting);
+            _settings.WriteBool("LogFile", "logDisconnects", logDisconnects);
+            _settings.WriteBool("LogFile", "logWarningsToKickLog", logWarnings);
+            _settings.WriteBool("Settings","KickForSwearing", kick);
+            _settings.WriteBool("Settings", "WarnForSwearing", warn);
+            _settings.WriteInt("Settings", "maxWarnings", maxWarnings);
+            _settings.WriteInt("Settings", "kickSeverity1", kickSeverity1);
+            _settings.WriteInt("Settings", "kickSeverity2", kickSeverity2);
+            _settings.WriteBool("Settings", "enableDiagnosticLogging", diagnosticLogging);
+            _settings.WriteBool("Settings", "enableTips", enableTips);
+            _settings.WriteString("Settings", "welcomeMessage", welcomeMessage);
+            _settings.WriteBool("Settings", "showWelcomeMessage", showWelcomeMessage);
+            _settings.WriteBool("Settings", "heuristicScanning", heuristicScanning);
+            _settings.WriteString("Settings", "warningSound", warningSound);
+            _settings.WriteString("Settings", "kickSound", kickSound);
+            _settings.WriteString("Settings", "warningMessage", warningMessage);
+            _settings.WriteBool("Settings", "showKickMessage", showKickMessage);
+            _settings.WriteString("Settings", "kickMessage", kickMessage);
+            _settings.WriteInt("Settings", "welcomeMessageDelay", welcomeMessageDelay);
+            _settings.WriteBool("Settings", "logDuplicatePlayerName", logDuplicatePlayerName);
+            _settings.WriteBool("Settings", "kickForDuplicatePlayerName", kickForDuplicatePlayerName);
+            _settings.WriteBool("Settings", "highlightViolations", highlightViolations);
+            _settings.WriteBool("Settings", "enableKickLogAnalyser", enableKickLogAnalyser);
+            _settings.WriteBool("Settings", "warnForBinds", warnForBinds);
+            _settings.WriteBool("Settings", "kickForBinds", kickForBinds);
+            _settings.WriteInt("Settings", "maxBindWarningsBeforeKick", maxBindWarningsBeforeKick);
+            _settings.WriteInt("Settings", "bindWarnDelay", bindWarnDelay);
+            _settings.WriteInt("Settings", "autoStartDelay", autoStartDelay);
+            _settings.WriteBool("Settings", "autoYourIP", autoYourIP);
+            _settings.WriteBool("Settings", "minimizeToTray", minimizeToTray);
+            _settings.WriteBool("Settings", "allowDataTransfer", allowDataTransfer);
+            // The grid layout is saved as a string under Settings/bin. setGridBinary reads the
+            // same key when loading.
+            _settings.WriteString("Settings","bin",getGridBinary());
+            _settings.WriteString("Files", "badWordsFile", badWordsFile);
+            _settings.WriteString("Files", "dictionaryFile", dictionaryFile);
+            _settings.WriteString("Files", "bindsFile", bindsFile);
+            // Save is called once, after every key has been written.
+            _settings.Save();
+        }
+
+        private void UpdateXMLSettings()
+        {
+            server_IP = serverIP.Text;
+            server_Port = serverPort.Text;
+            your_IP = yourIP.Text;
+            your_Port = yourPort.Text;
+            rcon_Password = rconPassword.Text;
+            kick = kickCheckBox.Checked;
+            warn = warnCheckBox.Checked;
+            logTick = checkBoxLogTick.Checked;
+            logChat = checkBoxLogChat.Checked;
+            logNewRound = checkBoxLogNewRound.Checked;
+            logWelcome = checkBoxLogWelcome.Checked;
+            logConnecting = checkBoxLogConnecting.Checked;
+            logDisconnects = checkBoxLogDisconnects.Checked;
+            logWarnings = checkBoxLogWarningsToKickLog.Checked;
+            heuristicScanning = checkBoxHeuristicScanning.Checked;
+            diagnosticLogging = checkBoxEnableDiagnosticLogging.Checked;
+            kickForDuplicatePlayerName = checkBoxKickForDuplicateNames.Checked;
+            highlightViolations = checkBoxHighlightViolations.Checked;
+            enableKickLogAnalyser = checkBoxEnableKickLogAnalyser.Checked;
+            logDuplicatePlayerName = checkBoxLogDuplicateNames.Checked;
+            enableTips = checkBoxEnableTips.Checked;
+            // The casts truncate decimal spinner values to int. Because UpdateXMLSettingsWindow
+            // assigns the int back, each spinner's range must allow the stored values, or
+            // assigning Value throws.
+            maxWarnings = (int)numericUpDownMaxLanguageWarnings.Value;
+            kickSeverity2 = (int)numericUpDownKickSeverity2.Value;
+            kickSeverity1 = (int)numericUpDownKickSeverity1.Value;
+            welcomeMessageDelay = (int)numericUpDownWelcomeMessageDelay.Value;
+            welcomeMessage = textBoxWelcomeMessage.Text;
+            showWelcomeMessage = checkBoxShowWelcomeMessage.Checked;
+            warningSound = textBoxWarningSound.Text;
+            kickSound = textBoxKickSound.Text;
+            warningMessage = textBoxWarningMessage.Text;
+            showKickMessage = checkBoxShowKickMessage.Checked;
+            kickMessage = textBoxKickMessage.Text;
+            warnForBinds = checkBoxBindWarn.Checked;
+            kickForBinds = checkBoxBindKick.Checked;
+            autoYourIP = checkBoxAutoUpdateYourIP.Checked;
+            maxBindWarningsBeforeKick = (int)numericUpDownMaxWarningsBeforeBindsKick.Value;
+            bindWarnDelay = (int)numericUpDownBindWarnMessageDelay.Value;
+            badWordsFile = banWords.Text;
+            dictionaryFile = dictionary.Text;
+            bindsFile = binds.Text;
+            autoStartDelay = (int)numericUpDownAutoStartDelay.Value;
+        }
 
         /// <summary>
-        /// The autostart delay is a plain int with no unit in its name. Its spinner,
-        /// numericUpDownAutoStartDelay, limits it only through that control's own Minimum and
-        /// Maximum.
+        /// Closing without saving leaves the properties as they were loaded, and settingsChanged
+        /// keeps whatever edits set it to.
         /// </summary>
-        int autostartdelay;
+        private void CancelSettings()
+        {
+            Close();
+        }
 
-        bool logDuplicateNames;
-        bool kickForDuplicateNames;
+        private void cancelSettings_Click(object sender, EventArgs e)
+        {
+            CancelSettings();
+        }
 
-        bool fileLogWarningsToKickMessageLog;
-        bool fileKickLogAnalyserHighlight;
-        bool fileEnableKickLogAnalyserTips;
+        private void saveActivateSettings_Click(object sender, EventArgs e)
+        {
+            // The fields are copied from the controls before writing, because WriteXMLSettings
+            // saves the properties, not the controls.
+            if (AllOK())
+            {
+                UpdateXMLSettings();
+                WriteXMLSettings(settings);
+                // settingsHaveChanged keeps the value of settingsChanged at save time, so callers
+                // can still read it after the reset on the next line. Any edit of a text box,
+                // check box, spinner or grid square sets settingsChanged.
+                settingsHaveChanged = settingsChanged;
+                settingsChanged = false;
+                Close();
+            }
+            else
+                MessageBox.Show("You need to enter valid information for... \r\nServer IP & Port\r\nWAN IP & Port\r\nRCON Password\r\nBefore you will be allowed to save your settings.", "ERROR!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         /// <summary>
-        /// The two severity levels are separate ints, each with its own spinner
-        /// (numericUpDownKickSeverity1 and numericUpDownKickSeverity2). No ordering between them is
-        /// enforced by these declarations.
+        /// This returns the text fetched over HTTP only if IPAddress.Parse accepts it. Any
+        /// exception, whether from the network or from parsing, gives the literal "Failed" instead
+        /// of null. The cursor is reset on both paths.
         /// </summary>
-        int language_Kick_Severity_1;
-        int language_Kick_Severity_2;
+        private string getWanIp()
+        {
+            string ip=null;
+            try
+            {
+                yourIP.Cursor = Cursors.WaitCursor;
+                using (WebClient scraper = new WebClient ())
+                    ip = System.Text.Encoding.ASCII.GetString(scraper.DownloadData("http://ip-lookup.example/ip.php"));
+                // The parsed result is discarded. The call only serves to throw when the text is
+                // not an address, which sends control to the catch.
+                IPAddress.Parse(ip); // test it's a valid IP
+                yourIP.Cursor = Cursors.IBeam;
+            }
+            catch
+            {
+                yourIP.Cursor = Cursors.IBeam;
+                return "Failed";
+            }
+            return ip;
+        }
 
-        bool bindsLogWarn;
-        bool bindsKickOnExcessiveLogs;
-        bool fileEnableServerSideWordFilter;
-        string banWordsFileLocation;
-        string dictionaryFileLocation;
+        private void yourIP_DoubleClick(object sender, EventArgs e)
+        {
+            // A double-click replaces the field with a fresh lookup, which may be "Failed".
+            yourIP.Text=getWanIp();
+        }
+
         /// <summary>
-        /// The seconds unit is carried only in this field's name. The paired
-        /// numericUpDownWelcomeMessageDelay control holds the value as a decimal, so the same
-        /// conversion rule applies here.
+        /// A double-click toggles the password between masked and plain text. The stored value is
+        /// not affected.
         /// </summary>
-        int welcomeMessageDelayInSeconds;
+        private void rconPassword_DoubleClick(object sender, EventArgs e)
+        {
+            rconPassword.UseSystemPasswordChar = !rconPassword.UseSystemPasswordChar;
+        }
 
+        private bool AllOK()
+        {
+            // All five checks must pass before anything is saved. An IP field holding "Failed"
+            // does not match the pattern, so a failed lookup blocks saving until a valid address
+            // is entered.
+            return IsValidIP(serverIP.Text) && IsValidIP(yourIP.Text) && rconPassword.Text.Length > 0 && IsValidPort(serverPort.Text) && IsValidPort(yourPort.Text);
+        }
 
-        // End of Values
+        private static bool IsValidIP(string addr)
+        {
+            Regex regex = new Regex(@"^(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)$");
+            // An empty string is rejected explicitly before the regex runs. The whole text must be
+            // four octets, each alternative accepting only 0 to 255.
+            bool valid = (addr != "") && regex.IsMatch(addr);
+            return valid;
+        }
+
+        private static bool IsValidPort(string port)
+        {
+            try
+            {
+                int p = Convert.ToInt32(port);
+                // Only ports 1024 to 65535 are accepted. For example, 80 and 1023 fail and 27960
+                // passes. Text that is not a number, or that overflows Int32, throws and returns
+                // false.
+                return ((p > 1023) && (p < 65536));
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// One handler recomputes every dependent Enabled state from the checkboxes' current
+        /// values, so it does not matter which checkbox raised the event.
+        /// </summary>
+        private void checkBox_CheckedChanged(object sender, EventArgs e)
+        {
+            // Enable/disable WelcomeMessage stuff
+            textBoxWelcomeMessage.Enabled = checkBoxShowWelcomeMessage.Checked;
+            label24.Enabled = checkBoxShowWelcomeMessage.Checked;
+            numericUpDownWelcomeMessageDelay.Enabled = checkBoxShowWelcomeMessage.Checked;
+            label19.Enabled = checkBoxShowWelcomeMessage.Checked;
+            // Enable/Diable Bind stuff
+            numericUpDownBindWarnMessageDelay.Enabled = checkBoxBindWarn.Checked;
+            label30.Enabled = checkBoxBindWarn.Checked;
+            // The maximum bind warnings before a kick only applies when both warning and kicking
+            // for binds are on.
+            numericUpDownMaxWarningsBeforeBindsKick.Enabled = checkBoxBindWarn.Checked && checkBoxBindKick.Checked;
+            label28.Enabled = checkBoxBindWarn.Checked && checkBoxBindKick.Checked;
+            // Enable disable the rest of them
+            textBoxWarningMessage.Enabled = warnCheckBox.Checked;
+            textBoxWarningSound.Enabled = warnCheckBox.Checked;
+            label20.Enabled = warnCheckBox.Checked;
+            label17.Enabled = warnCheckBox.Checked;
+            // The warning count before a kick needs both swearing options. Kick-only settings
+            // depend on the kick checkbox alone.
+            numericUpDownMaxLanguageWarnings.Enabled = kickCheckBox.Checked && warnCheckBox.Checked;
+            numericUpDownKickSeverity1.Enabled = kickCheckBox.Checked;
+            numericUpDownKickSeverity2.Enabled = kickCheckBox.Checked;
+            textBoxKickMessage.Enabled = kickCheckBox.Checked;
+            textBoxKickSound.Enabled = kickCheckBox.Checked;
+            label18.Enabled = kickCheckBox.Checked && warnCheckBox.Checked;
+            label22.Enabled = kickCheckBox.Checked;
+            label29.Enabled = kickCheckBox.Checked;
+            label23.Enabled = kickCheckBox.Checked;
+            label21.Enabled = kickCheckBox.Checked;
+            // highlight diagnostic logging flag
+            if (checkBoxEnableDiagnosticLogging.Checked)
+            {
+                checkBoxEnableDiagnosticLogging.ForeColor = Color.Red;
+                checkBoxEnableDiagnosticLogging.BackColor = Color.Yellow;
+            }
+            else
+            {
+                checkBoxEnableDiagnosticLogging.ForeColor = Color.Black;
+                checkBoxEnableDiagnosticLogging.BackColor = System.Drawing.SystemColors.Control;
+            }
+        }
+
+        private void viewBindsFile_Click(object sender, EventArgs e)
+        {
+            // The same Process instance is reused on each click. The file is the one the Binds
+            // field names, under StartupPath as the monitor reads it.
+            plog.EnableRaisingEvents = false;
+            plog.StartInfo.FileName = "notepad";
+            plog.StartInfo.Arguments = Application.StartupPath + Path.DirectorySeparatorChar + binds.Text;
+            plog.Start();
+        }
+
+        // invert grid background colour - this is used as a layout template in the binds system
+        private void grid_Click(object sender, EventArgs e)
+        {
+            Label gridSquare = (Label)sender;
+            // Each click toggles between exactly two colours, Blue and Red. Any other starting
+            // colour becomes Blue on the first click.
+            gridSquare.BackColor = gridSquare.BackColor == Color.Blue ? Color.Red : Color.Blue;
+            settingsChanged = true;
+        }
+
     }
 }
