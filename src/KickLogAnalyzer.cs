@@ -468,7 +468,7 @@ namespace DranoTra
 					mostBindKicksToolStripMenuItem.Checked = true;
 					break;
 				case (int)sort.bwarn:
-					playerCollection.sort(new PlayerBingWarningsComparer());
+					playerCollection.sort(new PlayerBindWarningsComparer());
 					mostBindWarningsToolStripMenuItem.Checked = true;
 					break;
 				case (int)sort.alias:

@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace DranoTra
 {
-    public class PlayerBingWarningsComparer : IComparer
+    public class PlayerBindWarningsComparer : IComparer
     {
         public int Compare(object x, object y)
         {
