@@ -4,8 +4,8 @@ namespace DranoTra
     {
         #region Member Variables
 
-        private int cb;
-        private string cc;
+        private int _count;
+        private string _name;
 
         #endregion
 
@@ -23,14 +23,14 @@ namespace DranoTra
 
         public int count
         {
-            get { return cb; }
-            set { cb = value; }
+            get { return _count; }
+            set { _count = value; }
         }
 
             public string name
         {
-            get { return cc; }
-            private set { cc = value; }
+            get { return _name; }
+            private set { _name = value; }
         }
         
         #endregion

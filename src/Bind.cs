@@ -6,9 +6,9 @@ namespace DranoTra
     {
         #region Member Variables
 
-        private string ca;
-        private string ck;
-        private DateTime cd;
+        private string _action;
+        private string _key;
+        private DateTime _dateTime;
 
         #endregion
 
@@ -16,9 +16,9 @@ namespace DranoTra
 
         public Bind(string action, string key, DateTime dateTime)
         {
-            ca = action;
-            ck = key;
-            cd = dateTime;
+            _action = action;
+            _key = key;
+            _dateTime = dateTime;
         }
 
         #endregion
@@ -27,17 +27,17 @@ namespace DranoTra
 
         public string getkey
         {
-            get { return ck; }
+            get { return _key; }
         }
 
         public string getaction
         {
-            get { return ca; }
+            get { return _action; }
         }
 
         public DateTime getDateTime
         {
-            get { return cd; }
+            get { return _dateTime; }
         }
 
         #endregion

@@ -46,14 +46,14 @@ namespace DranoTra {
         private string bindsFile;
         private int checkStartedCounter;
         private bool canScroll = true;
-        private DateTime da;
+        private DateTime startTime;
         private int dataCheckCounter;
         private DataStack dataStack;
         private bool diagnosticLogging;
         private string dictionaryFile;
         private bool enableKickLogAnalyser = true;
         private bool enableTips = true;
-        private Form[] bp;
+        private Form[] _children;
         private string gamename = "";
         private string displayGamename = "";
         public string instanceName;
@@ -151,25 +151,25 @@ namespace DranoTra {
         }
 
         public Form[] children {
-            get { return bp; }
-            private set { bp = value; }
+            get { return _children; }
+            private set { _children = value; }
         }
 
 
         public bool started {
-            get { return bq; }
-            private set { bq = value; }
+            get { return _started; }
+            private set { _started = value; }
         }
 
         public bool isClosing {
-            get { return br; }
-            private set { br = value; }
+            get { return _isClosing; }
+            private set { _isClosing = value; }
         }
 
         private IContainer components = null;
         private bool autoStart=false;
-        private bool br;
-        private bool bq;
+        private bool _isClosing;
+        private bool _started;
 
         public Instance(string i, RconMessageBuffer buffer, bool auto, string possibleIP) {
             try {
@@ -284,7 +284,7 @@ namespace DranoTra {
                 }
 
                 isData = false;
-                da = DateTime.Now;
+                startTime = DateTime.Now;
                 dataCheckCounter = 0;
                 checkStartedCounter = 0;
                 badDataCounter = 0;
@@ -2610,7 +2610,7 @@ namespace DranoTra {
         private void stopwatch_Tick(object sender, EventArgs e) {
             try {
                 stopwatch.Stop();
-                string[] s = getDateTime(da);
+                string[] s = getDateTime(startTime);
 
                 okToSwear = OkToSwear();
                 if (okToSwear) panel8.BackColor = Color.Red;

@@ -6,9 +6,9 @@ namespace DranoTra
     {
         #region Member Variables
 
-        private string cw;
-        private string cp;
-        private DateTime cd;
+        private string _badWord;
+        private string _badPhrase;
+        private DateTime _dateTime;
 
         #endregion
 
@@ -16,9 +16,9 @@ namespace DranoTra
 
         public Language(string badWord, string badPhrase, DateTime dateTime)
         {
-            cw = badWord;
-            cp = badPhrase;
-            cd = dateTime;
+            _badWord = badWord;
+            _badPhrase = badPhrase;
+            _dateTime = dateTime;
         }
 
         #endregion
@@ -27,17 +27,17 @@ namespace DranoTra
 
         public string getBadWord
         {
-            get { return cw; }
+            get { return _badWord; }
         }
 
         public string getBadPhrase
         {
-            get { return cp; }
+            get { return _badPhrase; }
         }
 
         public DateTime getDateTime
         {
-            get { return cd; }
+            get { return _dateTime; }
         }
 
         #endregion

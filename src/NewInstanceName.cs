@@ -16,7 +16,7 @@ namespace DranoTra
         private RadioButton radioButton2;
         private int leftAnchor {get; set;}
         private int topAnchor {get; set;}
-        private string ms;
+        private string _instanceName;
 
         public NewInstanceName(int left, int top)
         {
@@ -29,8 +29,8 @@ namespace DranoTra
         #region Properties
         public string instanceName
         {
-            get { return ms; }
-            set { ms = value; }
+            get { return _instanceName; }
+            set { _instanceName = value; }
         }
         #endregion
         

@@ -17,7 +17,7 @@ namespace DranoTra
         /// If a message is not successfully sent this is where it is
         /// stored.
         /// </summary>
-        private string cd;
+        private string returnMessage;
         private readonly Timer timer = new Timer();
         #endregion
 
@@ -53,8 +53,8 @@ namespace DranoTra
         /// </summary>
         public string ReturnMessage
         {
-            get { return cd; }
-            private set { cd = value; }
+            get { return returnMessage; }
+            private set { returnMessage = value; }
         }
         #endregion
 

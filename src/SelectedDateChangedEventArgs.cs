@@ -8,16 +8,16 @@ namespace DranoTra
 
     public class SelectedDateChangedEventArgs : EventArgs
     {
-        private readonly DateTime cd;
+        private readonly DateTime _selectedDate;
 
         public SelectedDateChangedEventArgs(DateTime selectedDate)
         {
-            cd = selectedDate;
+            _selectedDate = selectedDate;
         }
 
         public DateTime SelectedDate
         {
-            get { return cd; }
+            get { return _selectedDate; }
         }
     }
 }

@@ -8,7 +8,7 @@ namespace DranoTra
     /// </summary>
     internal class UDPClient : UdpClient
     {
-        private bool ce = true;
+        private bool _connected = true;
 
         public int ReceiveTimeout
         {
@@ -24,12 +24,12 @@ namespace DranoTra
 
         public bool Connected
         {
-            get { return ce; }
+            get { return _connected; }
         }
 
         protected override void Dispose(bool disposing)
         {
-            ce = false;
+            _connected = false;
             base.Dispose(disposing);
         }
     }
