@@ -10,17 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 namespace DranoTra
 {
-	using System;
-	using System.Drawing;
-	using System.Collections;
-	using System.ComponentModel;
-	using System.Windows.Forms;
-	using System.Diagnostics;
-	using System.Reflection;
-	using System.Net;
-	using System.Text;
-	using System.IO;
-
 	/// <summary>
 	/// Main MDI window. Each child form is cast to Instance, so only Instance forms should ever be
 	/// added as MDI children, or the loops over MdiChildren will throw.
@@ -348,32 +337,24 @@ namespace DranoTra
 		/// </summary>
 		private void checkForIni()
 		{
-			string text = Application.StartupPath + Path.DirectorySeparatorChar.ToString() + "autostart.ini";
-			if (File.Exists(text))
+			string iniFile = Application.StartupPath + Path.DirectorySeparatorChar + "autostart.ini";
+			if (File.Exists(iniFile))
 			{
 				this.ip = this.getWanIp();
 				// Opened with FileShare.None, so autostart.ini cannot be written by anything else
 				// while the autostart list is being read.
-				FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.Read, FileShare.None);
+				FileStream fileStream = new FileStream(iniFile, FileMode.Open, FileAccess.Read, FileShare.None);
 				using (StreamReader streamReader = new StreamReader(fileStream))
 				{
 					while (!streamReader.EndOfStream)
 					{
-						string text2 = streamReader.ReadLine();
+						string name = streamReader.ReadLine();
 						// Blank lines and lines starting with "//" are skipped. Every other line
 						// is a monitor name whose settings file must be Name\Name.xml under the
 						// startup folder.
-						if (!string.IsNullOrEmpty(text2) && !text2.StartsWith("//"))
+						if (!string.IsNullOrEmpty(name) && !name.StartsWith("//"))
 						{
-							if (File.Exists(string.Concat(new object[]
-							{
-								Application.StartupPath,
-								Path.DirectorySeparatorChar,
-								text2,
-								Path.DirectorySeparatorChar,
-								text2,
-								".xml"
-							})))
+							if (File.Exists(Application.StartupPath + Path.DirectorySeparatorChar + name + Path.DirectorySeparatorChar + name + ".xml"))
 							{
 								// Reset before each entry so that a missing or unreadable setting
 								// falls back to 10 seconds instead of reusing the previous
@@ -381,21 +362,13 @@ namespace DranoTra
 								this.autoStartDelay = 10;
 								try
 								{
-									XMLWrapper xMLWrapper = new XMLWrapper(string.Concat(new object[]
-									{
-										Application.StartupPath,
-										Path.DirectorySeparatorChar,
-										text2,
-										Path.DirectorySeparatorChar,
-										text2,
-										".xml"
-									}));
-									this.autoStartDelay = xMLWrapper.ReadInt("Settings", "autoStartDelay", 10);
+									XMLWrapper settings = new XMLWrapper(Application.StartupPath + Path.DirectorySeparatorChar + name + Path.DirectorySeparatorChar + name + ".xml");
+									this.autoStartDelay = settings.ReadInt("Settings", "autoStartDelay", 10);
 								}
 								catch
 								{
 								}
-								CancelAutoLoad cancelAutoLoad = new CancelAutoLoad(text2, this.autoStartDelay);
+								CancelAutoLoad cancelAutoLoad = new CancelAutoLoad(name, this.autoStartDelay);
 								cancelAutoLoad.ShowDialog();
 								// ShowDialog has already returned by this point. If neither go nor
 								// stopped is set when the dialog closes, this empty loop spins
@@ -408,7 +381,7 @@ namespace DranoTra
 								base.Refresh();
 								if (go)
 								{
-									this.newInstance(text2, true);
+									this.newInstance(name, true);
 								}
 							}
 						}
@@ -429,42 +402,17 @@ namespace DranoTra
 				newInstanceName.Close();
 				if (!string.IsNullOrEmpty(instanceName))
 				{
-					if (!Directory.Exists(string.Concat(new object[]
+					if (!Directory.Exists(Application.StartupPath + Path.DirectorySeparatorChar + instanceName))
 					{
-						Application.StartupPath,
-						Path.DirectorySeparatorChar,
-						instanceName
-					})))
-					{
-						Directory.CreateDirectory(string.Concat(new object[]
-						{
-							Application.StartupPath,
-							Path.DirectorySeparatorChar,
-							instanceName
-						}));
+						Directory.CreateDirectory(Application.StartupPath + Path.DirectorySeparatorChar + instanceName);
 					}
 					string sourceFileName = Application.StartupPath + Path.DirectorySeparatorChar + "pbucon.exe";
 					// Each monitor gets its own copy of the executable named Name_pbucon.exe, plus
 					// the EULA, inside its folder. Both are overwritten if the folder already
 					// exists.
-					File.Copy(sourceFileName, string.Concat(new object[]
-					{
-						Application.StartupPath,
-						Path.DirectorySeparatorChar,
-						instanceName,
-						Path.DirectorySeparatorChar,
-						instanceName,
-						"_pbucon.exe"
-					}), true);
+					File.Copy(sourceFileName, Application.StartupPath + Path.DirectorySeparatorChar + instanceName + Path.DirectorySeparatorChar + instanceName + "_pbucon.exe", true);
 					string sourceFileName2 = Application.StartupPath + Path.DirectorySeparatorChar + "pbeula.txt";
-					File.Copy(sourceFileName2, string.Concat(new object[]
-					{
-						Application.StartupPath,
-						Path.DirectorySeparatorChar,
-						instanceName,
-						Path.DirectorySeparatorChar,
-						"pbeula.txt"
-					}), true);
+					File.Copy(sourceFileName2, Application.StartupPath + Path.DirectorySeparatorChar + instanceName + Path.DirectorySeparatorChar + "pbeula.txt", true);
 					this.CreateNewInstance(instanceName, true, false);
 				}
 				this.buttonStatus(0);
@@ -522,19 +470,10 @@ namespace DranoTra
 		{
 			if (!string.IsNullOrEmpty(name))
 			{
-				if (File.Exists(string.Concat(new object[]
+				if (File.Exists(Application.StartupPath + Path.DirectorySeparatorChar + name + Path.DirectorySeparatorChar + name + ".xml"))
 				{
-					Application.StartupPath,
-					Path.DirectorySeparatorChar,
-					name,
-					Path.DirectorySeparatorChar,
-					name,
-					".xml"
-				})))
-				{
-					Form[] mdiChildren = base.MdiChildren;
-					bool flag = false;
-					Form[] array = mdiChildren;
+					bool alreadyOpen = false;
+					Form[] array = base.MdiChildren;
 					int i = 0;
 					// The full list is always scanned, with no early exit. A duplicate name is
 					// refused so that two windows never drive the same monitor folder.
@@ -543,22 +482,22 @@ namespace DranoTra
                         Instance instance = (Instance)array[i];
 						if (instance.instanceName == name)
 						{
-							flag = true;
+							alreadyOpen = true;
 						}
 						i++;
 					}
-					if (!flag)
+					if (!alreadyOpen)
 					{
 						this.CreateNewInstance(name, false, autostart);
 					}
 					else
 					{
-						MessageBox.Show("You cannot open multiple instances of " + name, "ERROR!!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, (MessageBoxOptions)0);
+						MessageBox.Show("You cannot open multiple instances of " + name, "ERROR!!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 					}
 				}
 				else
 				{
-					MessageBox.Show("XML file for " + name + " is missing!!!.", "ERROR!!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, (MessageBoxOptions)0);
+					MessageBox.Show("XML file for " + name + " is missing!!!.", "ERROR!!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 				}
 			}
 		}
@@ -570,8 +509,7 @@ namespace DranoTra
 		{
 			try
 			{
-				Form[] mdiChildren = base.MdiChildren;
-				Form[] array = mdiChildren;
+				Form[] array = base.MdiChildren;
 				for (int i = 0; i < array.Length; i++)
 				{
                     Instance instance = (Instance)array[i];
@@ -613,27 +551,27 @@ namespace DranoTra
 				deleteInstance.ShowDialog();
 				if (!string.IsNullOrEmpty(deleteInstance.filename))
 				{
-					string text = deleteInstance.filename;
-					if (!this.childExists(text))
+					string name = deleteInstance.filename;
+					if (!this.childExists(name))
 					{
-						string text2 = "Are your sure you wish to delete " + text + " ?\r\n\r\nThis action will remove the following files & directories...\r\n\r\n" + Path.DirectorySeparatorChar + text + "\r\n";
+						string message = "Are your sure you wish to delete " + name + " ?\r\n\r\nThis action will remove the following files & directories...\r\n\r\n" + Path.DirectorySeparatorChar + name + "\r\n";
 						// The monitor folder under StartupPath, whatever the working directory.
-						string[] files = Directory.GetFiles(Application.StartupPath + Path.DirectorySeparatorChar + text);
+						string[] files = Directory.GetFiles(Application.StartupPath + Path.DirectorySeparatorChar + name);
 						for (int i = 0; i < files.Length; i++)
 						{
-							string str = text + Path.DirectorySeparatorChar + Path.GetFileName(files[i]);
-							text2 = text2 + Path.DirectorySeparatorChar + str + "\r\n";
+							string file = name + Path.DirectorySeparatorChar + Path.GetFileName(files[i]);
+							message = message + Path.DirectorySeparatorChar + file + "\r\n";
 						}
-						if (MessageBox.Show(text2, "Quit the Program", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+						if (MessageBox.Show(message, "Quit the Program", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 						{
 							// Deletes the folder recursively, including the copied executable and
 							// the XML file. This only runs when no open child uses the name.
-							Directory.Delete(Application.StartupPath + Path.DirectorySeparatorChar + text, true);
+							Directory.Delete(Application.StartupPath + Path.DirectorySeparatorChar + name, true);
 						}
 					}
 					else
 					{
-						MessageBox.Show("Please close the " + text + " monitor defore deleting it.", "ERROR!!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, (MessageBoxOptions)0);
+						MessageBox.Show("Please close the " + name + " monitor defore deleting it.", "ERROR!!", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 					}
 				}
 				deleteInstance.Close();
@@ -674,10 +612,10 @@ namespace DranoTra
 					{
 						// The folder name must match its XML file name, for example
 						// StartupPath\Srv1\Srv1.xml. Other folders are not counted as monitors.
-						string text = directories[i].Substring(directories[i].LastIndexOf(Path.DirectorySeparatorChar) + 1);
-                        string str = directories[i] + Path.DirectorySeparatorChar + text + ".xml";
-                        if (File.Exists(str))
-                            arrayList.Add(str);
+						string name = directories[i].Substring(directories[i].LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                        string xmlFile = directories[i] + Path.DirectorySeparatorChar + name + ".xml";
+                        if (File.Exists(xmlFile))
+                            arrayList.Add(xmlFile);
 					}
 					catch
 					{
@@ -758,8 +696,7 @@ namespace DranoTra
 		{
 			try
 			{
-				Form[] mdiChildren = base.MdiChildren;
-				Form[] array = mdiChildren;
+				Form[] array = base.MdiChildren;
 				for (int i = 0; i < array.Length; i++)
 				{
                     Instance instance = (Instance)array[i];
@@ -778,8 +715,7 @@ namespace DranoTra
 		{
 			try
 			{
-				Form[] mdiChildren = base.MdiChildren;
-				Form[] array = mdiChildren;
+				Form[] array = base.MdiChildren;
 				for (int i = 0; i < array.Length; i++)
 				{
                     Instance instance = (Instance)array[i];
@@ -846,8 +782,8 @@ namespace DranoTra
 		{
 			try
 			{
-				string text = (base.MdiChildren.Length > 0) ? "Do you really want to exit all monitors and quit DranoTra ?" : "Do you really want to quit DranoTra ?";
-				if (MessageBox.Show(text, "Quit the Program", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+				string question = (base.MdiChildren.Length > 0) ? "Do you really want to exit all monitors and quit DranoTra ?" : "Do you really want to quit DranoTra ?";
+				if (MessageBox.Show(question, "Quit the Program", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 				{
 					e.Cancel = true;
 				}
@@ -867,10 +803,10 @@ namespace DranoTra
 		{
 			try
 			{
-				string text = Application.StartupPath + Path.DirectorySeparatorChar + "dranotra.pdf";
-				if (File.Exists(text))
+				string helpFile = Application.StartupPath + Path.DirectorySeparatorChar + "dranotra.pdf";
+				if (File.Exists(helpFile))
 				{
-					Process.Start(text);
+					Process.Start(helpFile);
 				}
 				else
 				{
@@ -905,20 +841,20 @@ namespace DranoTra
 		}
 		private static string getVersion()
 		{
-			string text = "";
+			string reply = "";
 			try
 			{
 				using (WebClient webClient = new WebClient())
-					text = Encoding.ASCII.GetString(webClient.DownloadData("http://www.rconwatch.example/version.php"));
+					reply = Encoding.ASCII.GetString(webClient.DownloadData("http://www.rconwatch.example/version.php"));
 			}
 			catch
 			{
 			}
 			// Only a reply exactly 5 characters long counts as a version string. Anything else,
-			// including a network error (text stays ""), gives "Failed".
-			if (text.Length == 5)
+			// including a network error (reply stays ""), gives "Failed".
+			if (reply.Length == 5)
 			{
-				return text;
+				return reply;
 			}
 			return "Failed";
 		}
@@ -930,11 +866,10 @@ namespace DranoTra
 		{
 			try
 			{
-				string value = this.version.value;
 				this.newVersion = DranoTra.getVersion();
 				// Any difference from the local version triggers the notice, not only a higher
 				// version.
-				if (!(this.newVersion == "Failed") && !(this.newVersion == value))
+				if (!(this.newVersion == "Failed") && !(this.newVersion == this.version.value))
 				{
 					this.displayNewVersionMessage();
 				}
