@@ -28,8 +28,7 @@ namespace DranoTra
 		}
 		
 		public bool hasData() {
-			int i = data.Count;
-			return i>0;
+			return data.Count > 0;
 		}
 		
 		public void emptyData() {

@@ -604,7 +604,7 @@ namespace DranoTra
 		{
 			try
 			{
-				ArrayList arrayList = new ArrayList();
+				ArrayList monitorFiles = new ArrayList();
 				string[] directories = Directory.GetDirectories(Application.StartupPath);
 				for (int i = 0; i < directories.Length; i++)
 				{
@@ -615,7 +615,7 @@ namespace DranoTra
 						string name = directories[i].Substring(directories[i].LastIndexOf(Path.DirectorySeparatorChar) + 1);
                         string xmlFile = directories[i] + Path.DirectorySeparatorChar + name + ".xml";
                         if (File.Exists(xmlFile))
-                            arrayList.Add(xmlFile);
+                            monitorFiles.Add(xmlFile);
 					}
 					catch
 					{
@@ -625,8 +625,8 @@ namespace DranoTra
 				// is already open. adj subtracts a child that is closing but is still counted in
 				// MdiChildren. Example: 3 folders and 3 children with adj=1 gives 3 != 2, so Open
 				// stays enabled.
-				this.openButton.Enabled = (arrayList.Count != 0 && arrayList.Count != base.MdiChildren.Length - adj);
-				this.deleteButton.Enabled = (arrayList.Count != 0 && arrayList.Count != base.MdiChildren.Length - adj);
+				this.openButton.Enabled = (monitorFiles.Count != 0 && monitorFiles.Count != base.MdiChildren.Length - adj);
+				this.deleteButton.Enabled = (monitorFiles.Count != 0 && monitorFiles.Count != base.MdiChildren.Length - adj);
 				this.checkStopStartButtons(0);
 			}
 			catch

@@ -220,9 +220,8 @@ namespace DranoTra {
                     // stops once both values are found, and values already set are kept.
                     string host = sendRcon(true, "serverinfo");
                     if (!String.IsNullOrEmpty(host)) {
-                        string m = host;
                         char[] separator = {'\n'};
-                        string[] lines = m.Split(separator);
+                        string[] lines = host.Split(separator);
                         int found = 0;
 
                         foreach (string line in lines) {

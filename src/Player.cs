@@ -400,10 +400,10 @@ namespace DranoTra
 					// The folder name relative to the startup path; it is listed only if
 					// name\name.xml exists under it, e.g. Alpha\Alpha.xml. A folder that
 					// throws is skipped.
-					string text = directories[i].Replace(Application.StartupPath + Path.DirectorySeparatorChar, "");
-					if (File.Exists(Application.StartupPath + Path.DirectorySeparatorChar + text + Path.DirectorySeparatorChar + text + ".xml"))
+					string name = directories[i].Replace(Application.StartupPath + Path.DirectorySeparatorChar, "");
+					if (File.Exists(Application.StartupPath + Path.DirectorySeparatorChar + name + Path.DirectorySeparatorChar + name + ".xml"))
 					{
-						arrayList.Add(text);
+						arrayList.Add(name);
 					}
 				}
 				catch

@@ -16,88 +16,78 @@ namespace DranoTra
 		/// </summary>
 		public string send(IPAddress ip, int port, string pass, string command)
 		{
-			UDPClient uDPClient = null;
+			UDPClient udpClient = null;
 			try
 			{
-				UDPClient uDPClient2 = new UDPClient();
-				uDPClient2.ReceiveTimeout = 500;
-				uDPClient2.SendTimeout = 500;
-				uDPClient = uDPClient2;
+				udpClient = new UDPClient { ReceiveTimeout = 500, SendTimeout = 500 };
 			}
 			catch
 			{
 			}
-			string text = "";
-			string result;
+			string reply = "";
 			try
 			{
-				if (uDPClient != null)
+				if (udpClient != null)
 				{
 					IPEndPoint endPoint = new IPEndPoint(ip, port);
-					string hex = "FFFFFFFF02";
-					string text2 = this.hex.Data_Hex_Asc(ref hex);
-					string hex2 = "0AFF";
-					string text3 = this.hex.Data_Hex_Asc(ref hex2);
+					string headerHex = "FFFFFFFF02";
+					string packet = this.hex.Data_Hex_Asc(ref headerHex);
+					string trailerHex = "0AFF";
+					string trailer = this.hex.Data_Hex_Asc(ref trailerHex);
 					// With an empty password the command goes out bare, with no rcon prefix.
 					if (pass != "")
 					{
-						text2 = text2 + "rcon " + pass + " ";
+						packet = packet + "rcon " + pass + " ";
 					}
-					text2 += command;
-					text2 += text3;
-					byte[] array = new byte[1024];
-					array = Encoding.GetEncoding(1252).GetBytes(text2);
-					bool flag = false;
-					int num = 0;
-					uDPClient.DontFragment = true;
-					uDPClient.Send(array, array.Length, endPoint);
-					bool flag2;
+					packet += command;
+					packet += trailer;
+					byte[] data = Encoding.GetEncoding(1252).GetBytes(packet);
+					bool received = false;
+					int rounds = 0;
+					udpClient.DontFragment = true;
+					udpClient.Send(data, data.Length, endPoint);
 					do
 					{
-						bool flag3;
+						byte[] answer;
 						do
 						{
-							byte[] array2 = null;
+							answer = null;
 							try
 							{
-								array2 = uDPClient.Receive(ref endPoint);
-								if (array2.Length > 0)
+								answer = udpClient.Receive(ref endPoint);
+								if (answer.Length > 0)
 								{
-									text += Encoding.Default.GetString(array2).Replace("ÿÿÿÿprint\n", "").Replace("^3PunkBuster Server: ", "");
-									flag = true;
+									reply += Encoding.Default.GetString(answer).Replace("ÿÿÿÿprint\n", "").Replace("^3PunkBuster Server: ", "");
+									received = true;
 								}
 							}
 							catch
 							{
 							}
 							// Keep reading while replies arrive until the text ends with \EOT\; a
-							// receive that times out after 500 ms leaves array2 null and ends the
+							// receive that times out after 500 ms leaves answer null and ends the
 							// round.
-							flag3 = (!text.EndsWith("\\EOT\\") && array2 != null);
 						}
-						while (flag3);
-						num++;
+						while (!reply.EndsWith("\\EOT\\") && answer != null);
+						rounds++;
 						// Only rounds that received nothing are repeated, at most five, so a
 						// silent server takes about 2.5 seconds.
-						flag2 = (!flag && num < 5);
 					}
-					while (flag2);
+					while (!received && rounds < 5);
 				}
-				result = (string.IsNullOrEmpty(text) ? null : text);
-				return result;
+				return (string.IsNullOrEmpty(reply) ? null : reply);
 			}
 			catch
 			{
-				result = null;
-				return result;
+				return null;
 			}
 			finally
 			{
-				if (uDPClient != null)
+				if (udpClient != null)
 				{
-					while (uDPClient.Connected)
+					while (udpClient.Connected)
 					{
-						uDPClient.Close();
+						udpClient.Close();
 					}
 				}
 			}

@@ -1307,7 +1307,6 @@ namespace DranoTra
 			array[165] = "1";
 			array[166] = "1";
 			array[167] = "1";
-			string[] array2 = array;
 			IEnumerator enumerator = this.panel1.Controls.GetEnumerator();
 			try
 			{
@@ -1317,20 +1316,19 @@ namespace DranoTra
 					try
 					{
 						string name = control.Name;
-						int num = -1;
+						int cell = -1;
 						if (name[0].ToString() == "g")
 						{
-							num = Convert.ToInt32(name.Substring(1));
+							cell = Convert.ToInt32(name.Substring(1));
 						}
-						if (num > -1)
+						if (cell > -1)
 						{
-							array2[num - 1] = ((control.BackColor == Color.Blue) ? "1" : "0");
+							array[cell - 1] = ((control.BackColor == Color.Blue) ? "1" : "0");
 						}
 					}
 					catch
 					{
-						string result = null;
-						return result;
+						return null;
 					}
 				}
 			}
@@ -1341,7 +1339,7 @@ namespace DranoTra
 					((IDisposable)enumerator).Dispose();
 				}
 			}
-			return string.Join("", array2);
+			return string.Join("", array);
 		}
 
 		private void setGridBinary(string bin)
@@ -1357,14 +1355,14 @@ namespace DranoTra
 						try
 						{
 							string name = control.Name;
-							int num = -1;
+							int cell = -1;
 							if (name[0].ToString() == "g")
 							{
-								num = Convert.ToInt32(name.Substring(1));
+								cell = Convert.ToInt32(name.Substring(1));
 							}
-							if (num > -1)
+							if (cell > -1)
 							{
-								control.BackColor = ((bin[num - 1].ToString() == "1") ? Color.Blue : Color.Red);
+								control.BackColor = ((bin[cell - 1].ToString() == "1") ? Color.Blue : Color.Red);
 							}
 						}
 						catch
@@ -1400,12 +1398,12 @@ namespace DranoTra
 						try
 						{
 							string name = control.Name;
-							int num = -1;
+							int cell = -1;
 							if (name[0].ToString() == "g")
 							{
-								num = Convert.ToInt32(name.Substring(1));
+								cell = Convert.ToInt32(name.Substring(1));
 							}
-							if (num > -1)
+							if (cell > -1)
 							{
 								control.BackColor = ((v == "1") ? Color.Blue : Color.Red);
 							}
