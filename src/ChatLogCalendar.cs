@@ -147,10 +147,9 @@ namespace DranoTra
             var arr = new DateTime[files.Length];
             foreach (var file in files)
             {
-                var u = file;
                 // Strips the folder prefix so the date digits sit at the start of the name, e.g.
                 // "2014-03-07 name_chat.log" gives 2014, 03, 07.
-                var f = u.Replace(Application.StartupPath + Path.DirectorySeparatorChar + instanceName + Path.DirectorySeparatorChar, "");
+                var f = file.Replace(Application.StartupPath + Path.DirectorySeparatorChar + instanceName + Path.DirectorySeparatorChar, "");
                 try
                 {
                     var year = Convert.ToInt32(f.Substring(0, 4));
@@ -176,10 +175,9 @@ namespace DranoTra
                     calendar.newMonth == false)
                 {
                     string mn, dd;
-                    DateTime newdate = cdate;
-                    int day = newdate.Day;
-                    int month = newdate.Month;
-                    int year = newdate.Year;
+                    int day = cdate.Day;
+                    int month = cdate.Month;
+                    int year = cdate.Year;
                     mn = month.ToString();
 
                     // Pads month and day to two digits so the path matches the "yyyy-MM-dd" file

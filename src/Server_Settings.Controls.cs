@@ -52,11 +52,7 @@ namespace DranoTra
         private System.Windows.Forms.CheckBox checkBoxEnableDiagnosticLogging;
         private System.Windows.Forms.CheckBox checkBoxShowKickMessage;
         private System.Windows.Forms.GroupBox groupBoxKeyboardBinds;
-        /// <summary>
-        /// This member is a Label even though its name ends in "Button". The actual button is
-        /// viewBindsFile, declared on the next line.
-        /// </summary>
-        private System.Windows.Forms.Label viewBindsFileButton;
+        private System.Windows.Forms.Label viewBindsFileLabel;
         private System.Windows.Forms.Button viewBindsFile;
         /// <summary>
         /// This spinner and numericUpDownBindWarnMessageDelay are NumericUpDown controls. Their

@@ -81,7 +81,7 @@ namespace DranoTra
 			this.checkBoxBindKick = new System.Windows.Forms.CheckBox();
 			this.label28 = new System.Windows.Forms.Label();
 			this.numericUpDownMaxWarningsBeforeBindsKick = new System.Windows.Forms.NumericUpDown();
-			this.viewBindsFileButton = new System.Windows.Forms.Label();
+			this.viewBindsFileLabel = new System.Windows.Forms.Label();
 			this.viewBindsFile = new System.Windows.Forms.Button();
 			this.groupBox3 = new System.Windows.Forms.GroupBox();
 			this.label190 = new System.Windows.Forms.Label();
@@ -742,7 +742,7 @@ namespace DranoTra
 			this.groupBoxKeyboardBinds.Controls.Add(this.checkBoxBindKick);
 			this.groupBoxKeyboardBinds.Controls.Add(this.label28);
 			this.groupBoxKeyboardBinds.Controls.Add(this.numericUpDownMaxWarningsBeforeBindsKick);
-			this.groupBoxKeyboardBinds.Controls.Add(this.viewBindsFileButton);
+			this.groupBoxKeyboardBinds.Controls.Add(this.viewBindsFileLabel);
 			this.groupBoxKeyboardBinds.Controls.Add(this.viewBindsFile);
 			this.groupBoxKeyboardBinds.Location = new System.Drawing.Point(406, 234);
 			this.groupBoxKeyboardBinds.Name = "groupBoxKeyboardBinds";
@@ -811,13 +811,13 @@ namespace DranoTra
 			this.numericUpDownMaxWarningsBeforeBindsKick.Value = new decimal(new int[] {3, 0, 0, 0});
 			this.numericUpDownMaxWarningsBeforeBindsKick.ValueChanged += new System.EventHandler(this.settingChange);
 			// 
-			// viewBindsFileButton
+			// viewBindsFileLabel
 			// 
-			this.viewBindsFileButton.AutoSize = true;
-			this.viewBindsFileButton.Location = new System.Drawing.Point(10, 76);
-			this.viewBindsFileButton.Name = "viewBindsFileButton";
-			this.viewBindsFileButton.TabIndex = 6;
-			this.viewBindsFileButton.Text = "Keys and commands checked";
+			this.viewBindsFileLabel.AutoSize = true;
+			this.viewBindsFileLabel.Location = new System.Drawing.Point(10, 76);
+			this.viewBindsFileLabel.Name = "viewBindsFileLabel";
+			this.viewBindsFileLabel.TabIndex = 6;
+			this.viewBindsFileLabel.Text = "Keys and commands checked";
 			// 
 			// viewBindsFile
 			// 

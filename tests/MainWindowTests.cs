@@ -8,7 +8,7 @@ using MainWindow = global::DranoTra.DranoTra;
 namespace DranoTra.Tests
 {
     /// <summary>
-    /// Jobs of the main window: start, new, open, delete, autostart, version notice, help, tray.
+    /// The main window: start, new, open, delete, autostart, version notice, help, tray.
     /// </summary>
     public class MainWindowTests
     {

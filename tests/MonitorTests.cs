@@ -10,7 +10,7 @@ using MainWindow = global::DranoTra.DranoTra;
 namespace DranoTra.Tests
 {
     /// <summary>
-    /// Jobs of the monitor window: settings, start/stop, players, chat moderation, binds, say,
+    /// The monitor window: settings, start/stop, players, chat moderation, binds, say,
     /// manual kick and ban, chat log calendar, developer replay, scroll lock.
     /// </summary>
     public class MonitorTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace DranoTra.Tests
 {
     /// <summary>
-    /// The rules the monitor's jobs rest on: word matching, the warn/kick ladder, the watershed,
+    /// The rules the monitor works by: word matching, the warn/kick ladder, the watershed,
     /// binds, settings, rcon and names.
     /// </summary>
     public class RuleTests
